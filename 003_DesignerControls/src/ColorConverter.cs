@@ -9,7 +9,7 @@ namespace Designer.Controls
     /// <summary>
     /// Convert returns the value unchanged. Only ConvertBack reshapes it.
     /// </summary>
-    public class ColorConverter : IValueConverter
+    internal class ColorConverter : IValueConverter
     {
         object IValueConverter.Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {

@@ -112,6 +112,9 @@ namespace Designer.Controls
 
         private void typefaceComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            ViewModel.TextControlViewModel dc = (ViewModel.TextControlViewModel)this.DataContext;
+            if (dc != null && typefaceComboBox.SelectedItem != null)
+                dc._FontFamily = new System.Windows.Media.FontFamily((string)typefaceComboBox.SelectedItem);
             OnChecked();
         }
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data.SqlServerCe;
 using DataManagement;
 using System.Data;
-using SQLHelper.DataClass.VoteModel;
 using SQLHelper.DataClass.VoteViewModel;
 using SQLHelper.UserControlViewModel;
 using System.Linq.Expressions;

@@ -3,13 +3,9 @@ using System.Data;
 using System.Collections.Generic;
 using System.Data.SqlServerCe;
 using SQLHelper.DataClass;
-using Common;
 using SQLHelper.UserControlViewModel;
 using SQLHelper.DataClass.ViceScreen;
-using SQLHelper.DataClass.HuiyiView;
-using SQLHelper.DataClass.SignView;
 using SQLHelper.DataClass.VoteViewModel;
-using SQLHelper.DataClass.MeetingViewModel;
 
 namespace SQLHelper
 {

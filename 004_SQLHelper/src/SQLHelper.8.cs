@@ -16,9 +16,9 @@ namespace SQLHelper
         /// Huiyishijian, Huiyidizhi. Adding or reordering columns silently shifts every field
         /// below.
         /// </summary>
-        public ObservableCollection<SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureArchive> GetConferenceProcedureArchive(string username)
+        public ObservableCollection<global::SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureArchive> GetConferenceProcedureArchive(string username)
         {
-            ObservableCollection<SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureArchive> result = new ObservableCollection<SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureArchive>();
+            ObservableCollection<global::SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureArchive> result = new ObservableCollection<global::SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureArchive>();
             try
             {
                 using (SqlCeConnection sqlConnection = new SqlCeConnection(this.databasePath))
@@ -32,7 +32,7 @@ namespace SQLHelper
                     SqlCeDataReader reader = sqlCommand.ExecuteReader();
                     while (reader.Read())
                     {
-                        SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureArchive cp = new SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureArchive();
+                        global::SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureArchive cp = new global::SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureArchive();
                         // The ordinals here are tied to the table layout. Ordinal 6 is read as a
                         // DateTime and must stay a datetime column, or GetDateTime will fail for
                         // every row.
@@ -68,7 +68,7 @@ namespace SQLHelper
         /// whatever default the table defines for it. Null string fields are stored as empty
         /// strings.
         /// </summary>
-        public void AddConferenceProcedureArchive(SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureArchive cp)
+        public void AddConferenceProcedureArchive(global::SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureArchive cp)
         {
             // Xuhao is an int and is written as a literal. Every other value goes through a
             // parameter.
@@ -105,7 +105,7 @@ namespace SQLHelper
         /// the row whose ID matches. Name, number, host, time and address are never changed by this
         /// overload.
         /// </summary>
-        public void UpdateConferenceProcedureArchive(SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureArchive cp)
+        public void UpdateConferenceProcedureArchive(global::SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureArchive cp)
         {
             // UseDateTime is embedded as a quoted literal produced by DateTimeToString. The text
             // that method returns must be a format the database accepts for a datetime column.
@@ -250,9 +250,9 @@ namespace SQLHelper
         /// Returns the agenda items linked to one agenda through ConferenceProcedureArchive_Xuhao,
         /// which is matched as a string.
         /// </summary>
-        public ObservableCollection<SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList> GetConferenceProcedureList(string ConferenceProcedureArchive_Xuhao)
+        public ObservableCollection<global::SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList> GetConferenceProcedureList(string ConferenceProcedureArchive_Xuhao)
         {
-            ObservableCollection<SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList> result = new ObservableCollection<SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList>();
+            ObservableCollection<global::SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList> result = new ObservableCollection<global::SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList>();
             try
             {
                 using (SqlCeConnection sqlConnection = new SqlCeConnection(this.databasePath))
@@ -264,7 +264,7 @@ namespace SQLHelper
                     SqlCeDataReader reader = sqlCommand.ExecuteReader();
                     while (reader.Read())
                     {
-                        SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList cp = new SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList();
+                        global::SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList cp = new global::SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList();
                         cp.Xuhao = this.Getint(reader, 0);
                         cp.Leixing = this.Getstring(reader, 1);
                         cp.XiangmuMC = this.Getstring(reader, 2);
@@ -287,9 +287,9 @@ namespace SQLHelper
         /// Looks up an item by Leixing_ID and returns the first matching row only. It returns null
         /// when there is no match. The second argument only selects this overload.
         /// </summary>
-        public SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList GetConferenceProcedureList(string id, string str)
+        public global::SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList GetConferenceProcedureList(string id, string str)
         {
-            SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList cp = null;
+            global::SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList cp = null;
             try
             {
                 using (SqlCeConnection sqlConnection = new SqlCeConnection(this.databasePath))
@@ -301,7 +301,7 @@ namespace SQLHelper
                     SqlCeDataReader reader = sqlCommand.ExecuteReader();
                     while (reader.Read())
                     {
-                        cp = new SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList();
+                        cp = new global::SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList();
                         cp.Xuhao = this.Getint(reader, 0);
                         cp.Leixing = this.Getstring(reader, 1);
                         cp.XiangmuMC = this.Getstring(reader, 2);
@@ -323,7 +323,7 @@ namespace SQLHelper
         /// Inserts one agenda item. Xuhao and RelevancyID are ints written as literals, and the
         /// text fields are parameters with null stored as empty.
         /// </summary>
-        public void AddConferenceProcedureList(SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList cf)
+        public void AddConferenceProcedureList(global::SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureList cf)
         {
             string cmdStr = "";
             cmdStr = "INSERT INTO [ConferenceProcedureList]\r\n                    ([Xuhao]\r\n                    ,[Leixing]\r\n                    ,[XiangmuMC]\r\n                    ,[ConferenceProcedureArchive_Xuhao]\r\n                    ,[Leixing_ID]\r\n                    ,[RelevancyID])\r\n                VALUES\r\n                    (" + cf.Xuhao.ToString() + ",@Leixing,@XiangmuMC,@ArchiveXuhao,@Leixing_ID," + cf.RelevancyID.ToString() + ")";

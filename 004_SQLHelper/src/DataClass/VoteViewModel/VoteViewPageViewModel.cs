@@ -1,7 +1,4 @@
 using SQLHelper.DataClass.ViceScreen;
-using SQLHelper.Helper;
-using SQLHelper.Helper.Resources.IconFont;
-using SQLHelper.UserControlPage.VoteUserControlPage;
 using System;
 using System.ComponentModel;
 
