@@ -11,6 +11,7 @@ using System.ComponentModel;
 using System.Collections.ObjectModel;
 using UDPHelper.Windows;
 using System.Windows.Threading;
+using System.Configuration;
 
 namespace UDPHelper
 {
@@ -116,6 +117,13 @@ namespace UDPHelper
         public string UseIP { get; set; }
 
         /// <summary>
+        /// 程序配置(app.config appSettings)：UDPLocalIP 为绑定的本机地址，UDPBroadcastIP 为搜寻帧发往的地址；
+        /// 未设置时按网卡选择地址并发往255.255.255.255
+        /// </summary>
+        private static readonly string LocalIP = ConfigurationManager.AppSettings["UDPLocalIP"];
+        private static readonly string BroadcastIP = ConfigurationManager.AppSettings["UDPBroadcastIP"];
+
+        /// <summary>
         /// 构造函数
         /// </summary>
         public UDPBroadcast()
@@ -123,7 +131,11 @@ namespace UDPHelper
             // Several adapters: the user picks one in a dialog. One adapter: bind to it. None:
             // bind to the first address DNS returns for this host.
             List<string> Ips = NetworkHelper.GetPhysicsNetworkCardIP();
-            if (Ips.Count > 1)
+            if (!string.IsNullOrEmpty(LocalIP))
+            {
+                SetIP(LocalIP);
+            }
+            else if (Ips.Count > 1)
             {
                 IPSelect iPSelect = new IPSelect();
                 iPSelect.IPs = Ips;
@@ -202,7 +214,7 @@ namespace UDPHelper
             byte[] widebytes = CRC16.CRC16.StandardStringToByte("FC A0 FF C0 A8 01 33 FF FF FF 00 C0 A8 01 02 1B 02");
             // Sent to the limited broadcast address on port 750 from the bound client, so replies
             // arrive on this client's port.
-            receiveUdpClient.Send(widebytes, widebytes.Length, new IPEndPoint(IPAddress.Parse("255.255.255.255"), 750));
+            receiveUdpClient.Send(widebytes, widebytes.Length, new IPEndPoint(IPAddress.Parse(string.IsNullOrEmpty(BroadcastIP) ? "255.255.255.255" : BroadcastIP), 750));
         }
 
         /// <summary>
@@ -293,6 +305,11 @@ namespace UDPHelper
 
         public void Init()
         {
+            if (!string.IsNullOrEmpty(LocalIP))
+            {
+                SetIP(LocalIP);
+                return;
+            }
             int Port = PortisAvailable.AvailablePort(8090);
             // Replaces the client created by the constructor with one bound to the host's first
             // DNS address.

@@ -120,7 +120,7 @@ namespace UDPHelper
                 ipaddr = IPAddress.Parse(ip);
             // The local port is chosen by PortisAvailable starting from 8090, so the bound port
             // may differ from 8090.
-            int port = PortisAvailable.AvailablePort(ip,8090);
+            int port = PortisAvailable.AvailablePort(ipaddr.ToString(),8090);
             IPEndPoint iep = new IPEndPoint(ipaddr,port);
             udpClient = new System.Net.Sockets.UdpClient(iep);
             udpClient.Client.ReceiveBufferSize = int.MaxValue;
