@@ -647,17 +647,14 @@ namespace 会议表决系统.DefaultSetting
             fonts[(int)EnumVote.Font_In_Thecountdown].FontHeight = DefaultVoteViewModel.ThecountdownFontHeight_In;
 
 
-            // The result screen title writes to the Font_In_TitleString slot, the same slot the
-            // in-progress title filled above. After this method that slot holds the _End values.
-            // SaveDefaultVoteViewModel reads the same slot for both titles, so the pairing stays
-            // consistent in a round trip.
+            // The result screen title has its own slot, Font_End_TitleString.
             viewmodel.IsDisplayTitle_End = DefaultVoteViewModel.IsDisplayTitle_End;
             viewmodel.TitleString_End = DefaultVoteViewModel.TitleString_End;
-            fonts[(int)EnumVote.Font_In_TitleString]._FontFamily = DefaultVoteViewModel.TitleFontFamily_End;
-            fonts[(int)EnumVote.Font_In_TitleString]._FontStyle = DefaultVoteViewModel.TitleFontStyle_End;
-            fonts[(int)EnumVote.Font_In_TitleString]._FontSize = DefaultVoteViewModel.TitleFontSize_End;
-            fonts[(int)EnumVote.Font_In_TitleString].FontColor = DefaultVoteViewModel.TitleFontColor_End;
-            fonts[(int)EnumVote.Font_In_TitleString].FontHeight = DefaultVoteViewModel.TitleFontHeight_End;
+            fonts[(int)EnumVote.Font_End_TitleString]._FontFamily = DefaultVoteViewModel.TitleFontFamily_End;
+            fonts[(int)EnumVote.Font_End_TitleString]._FontStyle = DefaultVoteViewModel.TitleFontStyle_End;
+            fonts[(int)EnumVote.Font_End_TitleString]._FontSize = DefaultVoteViewModel.TitleFontSize_End;
+            fonts[(int)EnumVote.Font_End_TitleString].FontColor = DefaultVoteViewModel.TitleFontColor_End;
+            fonts[(int)EnumVote.Font_End_TitleString].FontHeight = DefaultVoteViewModel.TitleFontHeight_End;
 
             viewmodel.IsDisplayText_End = DefaultVoteViewModel.IsDisplayText_End;
             viewmodel.TextInstead_End = DefaultVoteViewModel.TextInstead_End;
@@ -854,16 +851,14 @@ namespace 会议表决系统.DefaultSetting
             DefaultVoteViewModel.ThecountdownFontColor_In = fonts[(int)EnumVote.Font_In_Thecountdown].FontColor;
             DefaultVoteViewModel.ThecountdownFontHeight_In = fonts[(int)EnumVote.Font_In_Thecountdown].FontHeight;
 
-            // Both the in-progress title and the result title are saved from the
-            // Font_In_TitleString slot, which matches the slot UseDefaultVoteViewModel fills for
-            // both.
+            // The result title is saved from its own slot, Font_End_TitleString.
             DefaultVoteViewModel.IsDisplayTitle_End = (bool)viewmodel.IsDisplayTitle_End;
             DefaultVoteViewModel.TitleString_End = viewmodel.TitleString_End;
-            DefaultVoteViewModel.TitleFontFamily_End = fonts[(int)EnumVote.Font_In_TitleString]._FontFamily;
-            DefaultVoteViewModel.TitleFontStyle_End = fonts[(int)EnumVote.Font_In_TitleString]._FontStyle;
-            DefaultVoteViewModel.TitleFontSize_End = fonts[(int)EnumVote.Font_In_TitleString]._FontSize;
-            DefaultVoteViewModel.TitleFontColor_End = fonts[(int)EnumVote.Font_In_TitleString].FontColor;
-            DefaultVoteViewModel.TitleFontHeight_End = fonts[(int)EnumVote.Font_In_TitleString].FontHeight;
+            DefaultVoteViewModel.TitleFontFamily_End = fonts[(int)EnumVote.Font_End_TitleString]._FontFamily;
+            DefaultVoteViewModel.TitleFontStyle_End = fonts[(int)EnumVote.Font_End_TitleString]._FontStyle;
+            DefaultVoteViewModel.TitleFontSize_End = fonts[(int)EnumVote.Font_End_TitleString]._FontSize;
+            DefaultVoteViewModel.TitleFontColor_End = fonts[(int)EnumVote.Font_End_TitleString].FontColor;
+            DefaultVoteViewModel.TitleFontHeight_End = fonts[(int)EnumVote.Font_End_TitleString].FontHeight;
 
             DefaultVoteViewModel.IsDisplayText_End = (bool)viewmodel.IsDisplayText_End;
             DefaultVoteViewModel.TextInstead_End = viewmodel.TextInstead_End;

@@ -31,29 +31,29 @@ namespace 数字表决系统.MConverter
                     switch (i.Type)
                     {
                         case "签到":
-                            Qiandao q = new Qiandao();
+                            Controls.StatisticsReportControls.Qiandao q = new Controls.StatisticsReportControls.Qiandao();
                             // Each control binds to its own item, so edits in the control reach
                             // the collection entry.
                             q.DataContext = i;
                             p.Children.Add(q);
                             break;
                         case "表决":
-                            VoteCheck v = new VoteCheck();
+                            Controls.StatisticsReportControls.VoteCheck v = new Controls.StatisticsReportControls.VoteCheck();
                             v.DataContext = i;
                             p.Children.Add(v);
                             break;
                         case "评分":
-                            ScoreCheck s = new ScoreCheck();
+                            Controls.StatisticsReportControls.ScoreCheck s = new Controls.StatisticsReportControls.ScoreCheck();
                             s.DataContext = i;
                             p.Children.Add(s);
                             break;
                         case "人工":
-                            ArtificialCheck a = new ArtificialCheck();
+                            Controls.StatisticsReportControls.ArtificialCheck a = new Controls.StatisticsReportControls.ArtificialCheck();
                             a.DataContext = i;
                             p.Children.Add(a);
                             break;
                         case "选举":
-                            ElectionCheck e = new ElectionCheck();
+                            Controls.StatisticsReportControls.ElectionCheck e = new Controls.StatisticsReportControls.ElectionCheck();
                             e.DataContext = i;
                             p.Children.Add(e);
                             break;

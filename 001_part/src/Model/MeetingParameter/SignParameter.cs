@@ -1,6 +1,5 @@
 using SQLHelper.DataClass.MeetingProcess.SignFonts;
 using SQLHelper.DataClass.SignSetModel;
-using SQLHelper.DataClass.UserFontModel;
 using SQLHelper.UserControlViewModel;
 using System.ComponentModel;
 

@@ -744,7 +744,7 @@ namespace 数字表决系统.Model.MeetingProcess
                     // These globals stop other items from starting while this one runs.
                     // Operation_4 resets them.
                     App.ConferenceStatus = 2;
-                    App.ConferenceType = CodeName.CodeNameType.Eletion;
+                    App.ConferenceType = View.ViewPage.CodeName.CodeNameType.Eletion;
                     Status = 2;
 
                     TimerOpen();
@@ -1085,7 +1085,7 @@ namespace 数字表决系统.Model.MeetingProcess
                     Start();
                     App.electionData.UsedDatetime = DateTime.Now;
                     App.ConferenceStatus = 2;
-                    App.ConferenceType = CodeName.CodeNameType.Eletion;
+                    App.ConferenceType = View.ViewPage.CodeName.CodeNameType.Eletion;
                     Status = 2;
                     TimerOpen();
                     Btn_1 = Application.Current.FindResource("huiyijinchenganniuzzxj").ToString();

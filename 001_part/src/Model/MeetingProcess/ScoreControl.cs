@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Threading;
 using System.IO;
 using System.Threading;
-using NEWWPG;
 using SQLHelper.DataClass.PollingData;
 using 数字表决系统.Model.Windows.WaittingWnd;
 using 数字表决系统.View;
@@ -14,7 +13,6 @@ using 数字表决系统.View.Windows;
 using 数字表决系统.View.Windows.ScreenYuLan;
 using 数字表决系统.View.ViewPage;
 using SQLHelper.UserControlViewModel;
-using SQLHelper.Ensemble;
 using 数字表决系统.ViewModel.WindowsViewModel.ScreenYulanViewModel;
 using System.Windows.Media.Imaging;
 using System.Windows.Media;
@@ -664,7 +662,7 @@ namespace 数字表决系统.Model.MeetingProcess
                     thread.Start();
                     string prompt_text = Application.Current.FindResource("huiyijinchengyuju2").ToString();
                     // This dialog is closed by timer_daojihsi after maxtime + 1 seconds.
-                    WaittingDlgHelper.ShowWaitDialog(Application.Current.MainWindow, prompt_text,axi:5);
+                    WaittingDlgHelper.ShowWaitDialog(Application.Current.MainWindow, prompt_text,nBorderWidth:5);
 
                     //是否开启签到限制
                     byte[] temp = new byte[4];
@@ -711,7 +709,7 @@ namespace 数字表决系统.Model.MeetingProcess
                             WaittingDlgHelper.CloseWaitDialog(Application.Current.MainWindow);
                         });
 
-                        WaittingDlgHelper.ShowWaitDialog(Application.Current.MainWindow, 10, Application.Current.FindResource("huiyijinchengyuju5").ToString(), axi: 5);
+                        WaittingDlgHelper.ShowWaitDialog(Application.Current.MainWindow, 10, Application.Current.FindResource("huiyijinchengyuju5").ToString(), nBorderWidth: 5);
 
                     }
                     //记名法开始表决
@@ -977,7 +975,7 @@ namespace 数字表决系统.Model.MeetingProcess
                         Thread thread = new Thread(new ThreadStart(Shouwind));
                         daojishi = 0;
                         thread.Start();
-                        WaittingDlgHelper.ShowWaitDialog(Application.Current.MainWindow, Application.Current.FindResource("huiyijinchengyuju2").ToString(),axi:5);
+                        WaittingDlgHelper.ShowWaitDialog(Application.Current.MainWindow, Application.Current.FindResource("huiyijinchengyuju2").ToString(),nBorderWidth:5);
 
                         //是否开启签到限制
                         byte[] openStartCheck = new byte[4];
@@ -1006,7 +1004,7 @@ namespace 数字表决系统.Model.MeetingProcess
                                 WaittingDlgHelper.CloseWaitDialog(Application.Current.MainWindow);
                             });
             
-                            WaittingDlgHelper.ShowWaitDialog(Application.Current.MainWindow, 10, Application.Current.FindResource("huiyijinchengyuju5").ToString(),axi:5);
+                            WaittingDlgHelper.ShowWaitDialog(Application.Current.MainWindow, 10, Application.Current.FindResource("huiyijinchengyuju5").ToString(),nBorderWidth:5);
 
 
                         }

@@ -11,7 +11,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using Designer.Properties;
 using 数字表决系统.View.Windows;
 
 namespace 数字表决系统.Model.MeetingProcess
@@ -160,7 +159,7 @@ namespace 数字表决系统.Model.MeetingProcess
             var viceScreen = matches.First();
             var designerCanvas = new DesignerCanvas()
             {
-                Background = new SolidColorBrush((Color)(ColorConverter.ConvertFromString(viceScreen.Background))),
+                Background = new SolidColorBrush((Color)(System.Windows.Media.ColorConverter.ConvertFromString(viceScreen.Background))),
                 Width = viceScreen.Width,
                 Height = viceScreen.Height,
                 MinHeight = viceScreen.Height,
@@ -193,7 +192,7 @@ namespace 数字表决系统.Model.MeetingProcess
             }
             else
             {
-                designerCanvas.Background = new SolidColorBrush((Color)(ColorConverter.ConvertFromString(viceScreen.Background)));
+                designerCanvas.Background = new SolidColorBrush((Color)(System.Windows.Media.ColorConverter.ConvertFromString(viceScreen.Background)));
             }
 
             // The window takes the designed pixel size, so Operation_1 later makes the canvas
@@ -231,7 +230,7 @@ namespace 数字表决系统.Model.MeetingProcess
                 t._FontSize = i.Fontsize;
                 // Each text's Foreground must also be a valid color string, or building the screen
                 // fails.
-                t._Foreground = new SolidColorBrush((Color)(ColorConverter.ConvertFromString(i.Foreground)));
+                t._Foreground = new SolidColorBrush((Color)(System.Windows.Media.ColorConverter.ConvertFromString(i.Foreground)));
                 TextAlignment alignment = TextAlignment.Left;
                 // Any value other than the four names falls back to Left.
                 switch (i.Alignment)

@@ -18,8 +18,8 @@ namespace 数字表决系统.Model.StatisticsReportControls
 
         private bool isCheck = true;
         /// <summary>
-        /// The new modifier hides the base IsCheck member. Code holding this object as an IsCheck
-        /// reads and writes the base member, not this field.
+        /// Implements IsCheck.IsCheck: code holding this object as an IsCheck reads and writes this
+        /// field.
         /// </summary>
         public new bool IsCheck
         {

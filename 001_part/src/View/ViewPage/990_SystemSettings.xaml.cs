@@ -12,10 +12,7 @@ using UDPHelper.FClass;
 using 会议表决系统.View.Windows;
 using 数字表决系统.View.Windows;
 using Setting = 会议表决系统.View.Windows.Setting;
-using PCSC;
 using System.Diagnostics;
-using PCSC.Iso7816;
-using 会议表决系统.Util;
 using 会议表决系统;
 
 namespace 数字表决系统.View.ViewPage

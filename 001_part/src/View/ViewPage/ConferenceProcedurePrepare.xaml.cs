@@ -77,7 +77,7 @@ namespace 数字表决系统.View.ViewPage
             //末尾添加空数据用于清除
             RenyuanList.Add("");
             //遍历会场列表
-            foreach (VenueLayout.VenueLayout model in App.listVenueLyout)
+            foreach (SQLHelper.DataClass.VenueLayout.VenueLayout model in App.listVenueLyout)
             {
                 //添加编号和名称用于显示
                 HuichangList.Add(model.Bianhao + "-" + model.Mingcheng);
@@ -991,9 +991,9 @@ namespace 数字表决系统.View.ViewPage
                                 //获得该会议的会议设置的字体设置对应ID名
                                 string[] strs = App.signsetfontsDictionary[m.Leixing_ID];
                                 //创建该会议的会议设置的字段值的数组
-                                UserFontViewModel[] useName = new UserFontViewModel[10];
+                                UserFontViewModel[] useName = new UserFontViewModel[14];
                                 //套数字体设置值
-                                for (int i = 0; i < 10; i++)
+                                for (int i = 0; i < 14; i++)
                                 {
                                     useName[i] = App.signsetfontDictionary[strs[i]];
                                 }

@@ -57,8 +57,8 @@ namespace 数字表决系统.View.Windows
            
            }
            // The sizes are screen pixels, but WPF sizes the canvas in device-independent units.
-           DesignerCanvas.Width = x.ConvertPixelsToDIPixels();
-           DesignerCanvas.Height = y.ConvertPixelsToDIPixels();
+           DesignerCanvas.Width = 数字表决系统.User32.User32.ConvertPixelsToDIPixels(x);
+           DesignerCanvas.Height = 数字表决系统.User32.User32.ConvertPixelsToDIPixels(y);
         }
 
         private byte[] imagebytes=null;

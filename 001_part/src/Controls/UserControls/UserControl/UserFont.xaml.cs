@@ -1,4 +1,3 @@
-using SQLHelper.Entities;
 using SQLHelper.UserControlViewModel;
 using System;
 using System.Reflection;

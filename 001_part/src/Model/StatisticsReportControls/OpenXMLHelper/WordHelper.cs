@@ -552,7 +552,7 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
                                 if (isflage)
                                     AddPage(body);
                                 AddText(body, Application.Current.FindResource("baobiaodaochuwendangneirongqiandaoxiangxixinxi").ToString());
-                                VoteViewPageViewModel vvpvm = App.SQL.GetVoteViewPageViewModel(vc.LeixingID);
+                                VoteViewPageViewModel vvpvm = App.SQL.GetVoteViewPageViewModel(vc.LeixingID, "");
                                 if (vvpvm == null)
                                     break;
                                 SignData sd = App.SQL.GetSignData(vvpvm.signID, vc.JinchengID);
@@ -610,7 +610,7 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
                             }
                             if (qdisin)
                             {
-                                ScoreViewPageViewModel svpvm = App.SQL.GetScoreViewPageViewModel(sc.LeixingID);
+                                ScoreViewPageViewModel svpvm = App.SQL.GetScoreViewPageViewModel(sc.LeixingID, "");
                                 if (svpvm == null)
                                     break;
                                 SignData sd = App.SQL.GetSignData(svpvm.signID, sc.JinchengID);
@@ -658,7 +658,7 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
                             }
                             if (qdisin)
                             {
-                                ElectionViewPageViewModel evpvm = App.SQL.GetElectionViewPageViewModel(ec.LeixingID);
+                                ElectionViewPageViewModel evpvm = App.SQL.GetElectionViewPageViewModel(ec.LeixingID, "");
                                 if (evpvm == null)
                                     break;
                                 SignData sd = App.SQL.GetSignData(evpvm.signID, ec.JinchengID);
@@ -852,7 +852,7 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
             // Both lookups are used without null checks once Qiandaojieguo is set, so the sign
             // data and its settings must exist for that type and session.
             SignData signdata = App.SQL.GetSignData(qiandao.LeixingID, qiandao.JinchengID);
-            SignSetModel signsetmodel = App.SQL.GetSignSetModel(qiandao.LeixingID);
+            SignSetModel signsetmodel = App.SQL.GetSignSetModel(qiandao.LeixingID, "");
             // When Qiandaojieguo is false, the sign-in section writes nothing, yet the caller
             // still counts it as written for page-break purposes.
             if (qiandao.Qiandaojieguo)
@@ -891,13 +891,13 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
 
         public static void AddVoteText(Body body, VoteCheck votecheck)
         {
-            VoteViewPageViewModel vvpvm = App.SQL.GetVoteViewPageViewModel(votecheck.LeixingID);
+            VoteViewPageViewModel vvpvm = App.SQL.GetVoteViewPageViewModel(votecheck.LeixingID, "");
             SignData signdata = null;
             // The signID test only guards the sign data lookup. GetSignSetModel is called even
             // with a null or empty signID, and its result is read only when signdata is non-null.
             if (vvpvm.signID != null && vvpvm.signID != "")
                 signdata = App.SQL.GetSignData(vvpvm.signID, votecheck.JinchengID);
-            SignSetModel signsetmodel = App.SQL.GetSignSetModel(vvpvm.signID);
+            SignSetModel signsetmodel = App.SQL.GetSignSetModel(vvpvm.signID, "");
             VoteData votedata = App.SQL.GetVoteData(votecheck.LeixingID, votecheck.JinchengID);
 
             if (votecheck.Biaoti)
@@ -993,11 +993,11 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
 
         public static void AddScoreText(Body body, ScoreCheck scorecheck)
         {
-            ScoreViewPageViewModel svpvm = App.SQL.GetScoreViewPageViewModel(scorecheck.LeixingID);
+            ScoreViewPageViewModel svpvm = App.SQL.GetScoreViewPageViewModel(scorecheck.LeixingID, "");
             SignData signdata = null;
             if (svpvm.signID != null && svpvm.signID != "")
                 signdata = App.SQL.GetSignData(svpvm.signID, scorecheck.JinchengID);
-            SignSetModel signsetmodel = App.SQL.GetSignSetModel(svpvm.signID);
+            SignSetModel signsetmodel = App.SQL.GetSignSetModel(svpvm.signID, "");
             ScoreData scoredata = App.SQL.GetScoreData(scorecheck.LeixingID, scorecheck.JinchengID);
 
             if (scorecheck.Biaoti)
@@ -1106,11 +1106,11 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
 
         public static void AddElectionText(Body body, ElectionCheck electioncheck)
         {
-            ElectionViewPageViewModel evpvm = App.SQL.GetElectionViewPageViewModel(electioncheck.LeixingID);
+            ElectionViewPageViewModel evpvm = App.SQL.GetElectionViewPageViewModel(electioncheck.LeixingID, "");
             SignData signdata = null;
             if (evpvm.signID != null && evpvm.signID != "")
                 signdata = App.SQL.GetSignData(evpvm.signID, electioncheck.JinchengID);
-            SignSetModel signsetmodel = App.SQL.GetSignSetModel(evpvm.signID);
+            SignSetModel signsetmodel = App.SQL.GetSignSetModel(evpvm.signID, "");
             ElectionData electiondata = App.SQL.GetElectionData(electioncheck.LeixingID, electioncheck.JinchengID);
 
             if (electioncheck.Biaoti)

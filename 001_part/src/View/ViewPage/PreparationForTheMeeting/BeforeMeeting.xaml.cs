@@ -6,8 +6,6 @@ using SQLHelper;
 using SQLHelper.DataClass.SignSetModel;
 using System.Linq;
 using 数字表决系统.View.ViewPage.VoteViewPage;
-using SQLHelper.DataClass.AllMeetingsModel;
-using SQLHelper.DataClass.BaseViewModel;
 using System.Collections.Generic;
 
 namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
@@ -220,7 +218,7 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
                     PageType vote = App.beforelist.Where(s => s.PageName == "表决").First();
                     PageType score = App.beforelist.Where(s => s.PageName == "评分").First();
                     PageType elect = App.beforelist.Where(s => s.PageName == "选举").First();
-                    ((VoteViewPage)vote.PageContent).SignBDInit();
+                    ((VoteViewPage.VoteViewPage)vote.PageContent).SignBDInit();
                     ((ScoreViewPage)score.PageContent).SignBDInit();
                     ((ElectionViewPage)elect.PageContent).SignBDInit();
 

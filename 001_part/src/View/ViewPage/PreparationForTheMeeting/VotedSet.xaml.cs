@@ -1,6 +1,3 @@
-using 会议表决系统.Device;
-using 会议表决系统.省市选择;
-using 会议表决系统.View.SmClass;
 using SQLHelper;
 using SQLHelper.DataClass;
 using SQLHelper.DataClass.SignSetModel;
@@ -10,14 +7,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using 数字表决系统.View.ViewPage.AdministratorView;
 using 数字表决系统.View.ViewPage.CodeName;
-using 会议表决系统.View.ViewPage.LedShowPage;
 using 数字表决系统.View.ViewPage.VoteViewPage;
 using System.Windows.Threading;
-using 会议表决系统.AudioTest;
-using 会议表决系统.View.ViewPage.Other;
-using 会议表决系统.View.SettingPage;
 
 namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
 {

@@ -8,7 +8,6 @@ using System.Linq;
 using UDPHelper.CRC16;
 using UDPHelper.ReceiveElement;
 using 数字表决系统.Controls.SignSetControls;
-using 数字表决系统.Controls.TextBoxDateTemplate;
 using 数字表决系统.View.ViewPage.PreparationForTheMeeting;
 using SQLHelper.DataClass.SignSetModel;
 using UDPHelper.FClass;
@@ -251,7 +250,7 @@ namespace 数字表决系统.View.Windows.LimitWnd
 
             // First() throws if the venue layout page is not in App.beforelist.
             PageType ob = App.beforelist.Where(s => s.PageName == "会场布局").First();
-            VenueLayout dx = (VenueLayout)ob.PageContent;
+            数字表决系统.View.ViewPage.PreparationForTheMeeting.VenueLayout dx = (数字表决系统.View.ViewPage.PreparationForTheMeeting.VenueLayout)ob.PageContent;
             if (dx.listonlines.ItemsSource != null)
             {
                 List<SignLimitData> sls=new List<SignLimitData>();

@@ -8,10 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 
-using DataManagement.Model.LedgerModel;
 using Designer.Model;
-using DbHelperSQL;
-using SQLHelper.DataClass.BreakCheck;
 using SQLHelper.DataClass.ConferenceProcedure;
 using SQLHelper.DataClass.PollingData;
 using SQLHelper.DataClass.VenueLayout;

@@ -7,9 +7,7 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
-using 数字表决系统.Model.UDP;
 using System.Collections.ObjectModel;
-using 数字表决系统.ViewModel.WindowsViewModel.UC01bViewModel;
 using Designer;
 using Designer.Controls;
 using System.Data.SqlClient;
@@ -25,7 +23,6 @@ using 数字表决系统.View.Windows.Venuelayout;
 using 数字表决系统.User32;
 using System.Windows.Interop;
 using 数字表决系统.ViewModel.WindowsViewModel;
-using 数字表决系统.ViewModel.View.ScreenYulanViewModel;
 namespace 数字表决系统.View.Windows.ScreenYuLan
 {
     /// <summary>

@@ -6,11 +6,8 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Interop;
 using SQLHelper.DataClass;
-using DataManagement.CaiJiBanViewModel;
-using SQLHelper.CaijibanModel;
 using System.Net.Sockets;
 using SQLHelper.DataClass.VoteViewModel;
-using SQLHelper.UserControlDAO;
 using SQLHelper.UserControlViewModel;
 namespace 数字表决系统.ViewModel.WindowsViewModel.ScreenYulanViewModel
 {

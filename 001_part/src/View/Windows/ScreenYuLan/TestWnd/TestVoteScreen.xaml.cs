@@ -11,12 +11,12 @@ using 数字表决系统.Controls.VotedSetControls;
 using 数字表决系统.Model;
 using 数字表决系统.ViewModel.WindowsViewModel.ScreenYulanViewModel;
 
-namespace 会议表决系统.View.Windows.ScreenYuLan.TestWnd
+namespace 数字表决系统.View.Windows.ScreenYuLan
 {
     /// <summary>
-    /// TestVoteScreen.xaml 的交互逻辑
+    /// TestVoteScreen.xaml 的交互逻辑 (the vote result screen VoteControl shows)
     /// </summary>
-    public partial class TestVoteScreen : Window
+    public partial class VoteScreen : Window
     {
         /// <summary>
         /// Screen the window is placed on; ShowWindow does nothing while it is null.
@@ -26,7 +26,7 @@ namespace 会议表决系统.View.Windows.ScreenYuLan.TestWnd
         /// Defaults to the first entry of MyScreen.AllScreens. Assign _Screen before ShowWindow to
         /// use another monitor.
         /// </summary>
-        public TestVoteScreen()
+        public VoteScreen()
         {
             InitializeComponent();
             MyScreen myScreen = new MyScreen();
@@ -42,6 +42,114 @@ namespace 会议表决系统.View.Windows.ScreenYuLan.TestWnd
         {
             get { return screen; }
             set { screen = value; }
+        }
+
+        /// <summary>
+        /// Layout window whose canvas VenueLayoutInit moves onto this screen; built once and reused.
+        /// </summary>
+        public 数字表决系统.View.Windows.Venuelayout.Venuelayout venuelayout;
+
+        /// <summary>
+        /// Draws the venue layout bound to the running procedure (App.ZhixingID) into huichangbuju,
+        /// as ScoreScreen does. An empty HuichangBJ_ID leaves it empty.
+        /// </summary>
+        public void VenueLayoutInit()
+        {
+            SQLHelper.DataClass.ConferenceProcedure.ConferenceProcedureArchive cfpd = 数字表决系统.App.conference.Where(s => s.ID == 数字表决系统.App.ZhixingID).First();
+            if (cfpd.HuichangBJ_ID == "")
+                return;
+            SQLHelper.DataClass.VenueLayout.VenueLayout venueLayout = 数字表决系统.App.listVenueLyout.Where(s => s.ID == cfpd.HuichangBJ_ID).First();
+            if (venuelayout == null)
+            {
+                venuelayout = new 数字表决系统.View.Windows.Venuelayout.Venuelayout();
+                venuelayout.Owner = System.Windows.Application.Current.MainWindow;
+            }
+            SQLHelper.DataClass.ViceScreen.ViceScreen viceScreem = 数字表决系统.App.SQL.GetViceScreenFromID(venueLayout.ID);
+            venuelayout.Dedesignercanvas.Width = venueLayout.Width;
+            venuelayout.Dedesignercanvas.Height = venueLayout.Height;
+            venuelayout.Dedesignercanvas.Children.Clear();
+            if (viceScreem.ImagePath != null)
+            {   //背景图片
+                System.IO.MemoryStream memeryStream = new System.IO.MemoryStream(viceScreem.ImagePath);
+                System.Windows.Media.Imaging.BitmapImage mapImage = new System.Windows.Media.Imaging.BitmapImage();
+                mapImage.BeginInit();
+                mapImage.StreamSource = memeryStream;
+                mapImage.CacheOption = System.Windows.Media.Imaging.BitmapCacheOption.OnLoad;
+                mapImage.EndInit();
+                memeryStream.Dispose();
+                venuelayout.SetBackground(new ImageBrush(mapImage));
+            }
+            else if (viceScreem.Background != "")
+            {   //背景颜色
+                venuelayout.SetBackground(new SolidColorBrush((Color)ColorConverter.ConvertFromString(viceScreem.Background)));
+            }
+            foreach (SQLHelper.DataClass.VenueLayout.VenueLayoutList row in 数字表决系统.App.SQL.GetVenueLayoutList(venueLayout.Bianhao))
+            {
+                // A negative X marks a seat as not placed.
+                if (row.X < 0) continue;
+                Designer.Controls.DesignerItem designeritem = new Designer.Controls.DesignerItem();
+                designeritem.IsHitTestVisible = false;
+                数字表决系统.ViewModel.VenueLayoutControlsViewModel.VenueLayoutUnitViewModel vm = new 数字表决系统.ViewModel.VenueLayoutControlsViewModel.VenueLayoutUnitViewModel();
+                vm.ID = row.ID;
+                vm.Name = row.Name;
+                vm.DanYuan = row.Typestring;
+                vm.Text = "";
+                vm.HostNumber = row.HostNumber;
+                //显示在会场布局上的单元
+                会议表决系统.Controls.VenueLayoutControls.NewVenueLayoutUnit newVenuelayoutunit = new 会议表决系统.Controls.VenueLayoutControls.NewVenueLayoutUnit();
+                newVenuelayoutunit.Width = row.Width;
+                newVenuelayoutunit.Height = row.Height;
+                newVenuelayoutunit.DataContext = vm;
+                designeritem.Content = newVenuelayoutunit;
+                venuelayout.Dedesignercanvas.AddItem(designeritem, row.X, row.Y);
+            }
+            // The canvas can have one visual parent only: it leaves the layout window's scroll
+            // viewer before it becomes the Viewbox child.
+            if (venuelayout.Descrollviewer.Content == null)
+                return;
+            venuelayout.Descrollviewer.Content = null;
+            huichangbuju.Child = venuelayout.Dedesignercanvas;
+        }
+
+        /// <summary>
+        /// Percentage of the screen the layout takes; 0 keeps it hidden.
+        /// </summary>
+        double bili = 0;
+        public void SettingLayoutSize(SQLHelper.DataClass.VoteViewModel.VoteViewPageViewModel voteviewmodel)
+        {
+            if (voteviewmodel.VenuelayoutModel == true)
+            {
+                bili = voteviewmodel.HuichangTuxingbili;
+                huichangbuju.Visibility = Visibility.Collapsed;//默认是不可见的
+            }
+        }
+
+        /// <summary>
+        /// Writes each online unit's status onto its seat in the layout (ScoreScreen.Shuaxin).
+        /// </summary>
+        public void Shuaxin(ObservableCollection<数字表决系统.Model.MeetingParameter.OnlineStatus> onlinestatusList)
+        {
+            this.Dispatcher.Invoke(new Action(delegate
+            {
+                Designer.Controls.DesignerCanvas descanvas = huichangbuju.Child as Designer.Controls.DesignerCanvas;
+                if (descanvas == null)
+                    return;
+                foreach (Designer.Controls.DesignerItem it in descanvas.Children)
+                {
+                    会议表决系统.Controls.VenueLayoutControls.NewVenueLayoutUnit newvelu = it.Content as 会议表决系统.Controls.VenueLayoutControls.NewVenueLayoutUnit;
+                    数字表决系统.ViewModel.VenueLayoutControlsViewModel.VenueLayoutUnitViewModel vlviewmodel = newvelu.DataContext as 数字表决系统.ViewModel.VenueLayoutControlsViewModel.VenueLayoutUnitViewModel;
+                    var matches = onlinestatusList.Where(s => s.ID.ToString() == vlviewmodel.ID && s.HostNumber == vlviewmodel.HostNumber);
+                    if (matches.Count() != 0)
+                    {
+                        数字表决系统.Model.MeetingParameter.OnlineStatus onlinestatus = matches.First();
+                        vlviewmodel.Text = onlinestatus.Status;
+                        if (onlinestatus.Status != "" && onlinestatus.Status != "已签到")
+                        {
+                            vlviewmodel.Text = (this.FindResource("ScreenYulanyitoupiao") as string);
+                        }
+                    }
+                }
+            }));
         }
 
         /// <summary>
@@ -64,6 +172,16 @@ namespace 会议表决系统.View.Windows.ScreenYuLan.TestWnd
             this.Height = height;
             grid.Width = width;
             grid.Height = height;
+            if (bili > 0)
+            {
+                // Same share of the screen as ScoreScreen: 4/5 of the width and 15/32 of the
+                // height, times bili percent.
+                huichangbuju.Width = this.Width * 4 / 5 * bili / 100;
+                huichangbuju.Height = this.Height * 15 / 32 * bili / 100;
+                huichangbuju.Visibility = Visibility.Visible;
+            }
+            else
+                huichangbuju.Visibility = Visibility.Collapsed;
             this.Show();
         }
 

@@ -1,0 +1,409 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using SQLHelper.DataClass;
+using SQLHelper.DataClass.ConferenceProcedure;
+using SQLHelper.DataClass.SignSetModel;
+using SQLHelper.DataClass.VoteViewModel;
+using UDPHelper;
+using UDPHelper.FClass;
+using UDPHelper.ReceiveElement;
+using 数字表决系统.Model.MeetingParameter;
+using 数字表决系统.Model.MeetingProcess;
+using 数字表决系统.View;
+using 数字表决系统.View.ViewPage;
+using 数字表决系统.View.ViewPage.CodeName;
+using 数字表决系统.View.ViewPage.PreparationForTheMeeting;
+using OnlineDanYuan = SQLHelper.DataClass.VenueLayout.OnlineDanYuan;
+using VoteViewPages = 数字表决系统.View.ViewPage.VoteViewPage;
+
+namespace 数字表决系统
+{
+    /// <summary>
+    /// 主窗口：登录后建立各页面，连接各页面的事件与集控（基站）的回复。
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        public MainWindow()
+        {
+            InitializeComponent();
+            // Login comes first: the pages read App.UserName when they are built.
+            Login login = new Login();
+            login.ShowDialog();
+            if (login.Operation != 1)
+            {
+                Environment.Exit(0);
+                return;
+            }
+            UserTime.UserName = App.UserName.Name;
+            InitPages();
+            InitUnitLink();
+            SetPage("会前准备");
+        }
+
+        #region 页面
+
+        /// <summary>
+        /// Fills App.beforelist, App.manlist and App.codenamelist and joins their events. The
+        /// settings pages come first: the preparation page reads the lists they load (App.list,
+        /// App.listVenueLyout, App.sign …), and BeforeMeeting shows "副屏投影" from App.beforelist
+        /// when it is built.
+        /// </summary>
+        private void InitPages()
+        {
+            App.listOnline = new ObservableCollection<OnlineDanYuan>();
+            ViceScreen vicescreen = new ViceScreen();
+            PeopleManagement peoplemanagement = new PeopleManagement();
+            VenueLayout venuelayout = new VenueLayout();
+            SignSet signset = new SignSet();
+            VoteViewPages.VoteViewPage votepage = new VoteViewPages.VoteViewPage();
+            VoteViewPages.ScoreViewPage scorepage = new VoteViewPages.ScoreViewPage();
+            VoteViewPages.ArtificialViewPage artificialpage = new VoteViewPages.ArtificialViewPage();
+            VoteViewPages.ElectionViewPage electionpage = new VoteViewPages.ElectionViewPage();
+            AddPage(App.beforelist, "副屏投影", vicescreen);
+            AddPage(App.beforelist, "人员管理", peoplemanagement);
+            AddPage(App.beforelist, "会场布局", venuelayout);
+            AddPage(App.beforelist, "签到设置", signset);
+            AddPage(App.beforelist, "表决", votepage);
+            AddPage(App.beforelist, "评分", scorepage);
+            AddPage(App.beforelist, "人工", artificialpage);
+            AddPage(App.beforelist, "选举", electionpage);
+            VotedSet votedset = new VotedSet();
+            AddPage(App.beforelist, "投票设置", votedset);
+            votedset.SetPage("表决");
+
+            // CodeName pages, keyed by the strings BeforeMeeting.Menuchang and VotedSet.Menuchang raise.
+            ViceScreenCodeName vicescreencode = new ViceScreenCodeName();
+            SignCodeName signcode = new SignCodeName();
+            VoteCodeName votecode = new VoteCodeName();
+            ScoreCodeName scorecode = new ScoreCodeName();
+            ArtificialCodeName artificialcode = new ArtificialCodeName();
+            ElectionCodeName electioncode = new ElectionCodeName();
+            VenueLayoutCodeName venuelayoutcode = new VenueLayoutCodeName();
+            PeopleManagementCodeName peoplecode = new PeopleManagementCodeName();
+            AddPage(App.codenamelist, "副屏", vicescreencode);
+            AddPage(App.codenamelist, "签到", signcode);
+            AddPage(App.codenamelist, "表决", votecode);
+            AddPage(App.codenamelist, "评分", scorecode);
+            AddPage(App.codenamelist, "人工", artificialcode);
+            AddPage(App.codenamelist, "选举", electioncode);
+            AddPage(App.codenamelist, "会场", venuelayoutcode);
+            AddPage(App.codenamelist, "人员", peoplecode);
+            NewCodeNameItems();
+            vicescreencode.SignButtonClick += CodeName_SignButtonClick;
+            signcode.SignButtonClick += CodeName_SignButtonClick;
+            votecode.SignButtonClick += CodeName_SignButtonClick;
+            scorecode.SignButtonClick += CodeName_SignButtonClick;
+            artificialcode.SignButtonClick += CodeName_SignButtonClick;
+            electioncode.SignButtonClick += CodeName_SignButtonClick;
+            venuelayoutcode.SignButtonClick += CodeName_SignButtonClick;
+            peoplecode.SignButtonClick += CodeName_SignButtonClick;
+            peoplemanagement.SelectionChanged += Peoplemanagement_SelectionChanged;
+
+            BeforeMeeting beforemeeting = new BeforeMeeting();
+            ConferenceProcedurePrepare prepare = new ConferenceProcedurePrepare();
+            ConferenceProcedureIng ing = new ConferenceProcedureIng();
+            StatisticsReport report = new StatisticsReport();
+            SystemSettings settings = new SystemSettings();
+            AddPage(App.manlist, "会前准备", beforemeeting);
+            AddPage(App.manlist, "会议进程准备", prepare);
+            AddPage(App.manlist, "会议进程执行", ing);
+            AddPage(App.manlist, "统计报表", report);
+            AddPage(App.manlist, "系统设置", settings);
+            beforemeeting.Menuchang += Menuchang;
+            votedset.Menuchang += Menuchang;
+            prepare.SignButtonClick += Prepare_SignButtonClick;
+            // BeforeMeeting opens on "副屏投影" without raising Menuchang.
+            Menuchang("副屏");
+        }
+
+        private static void AddPage(List<PageType> list, string name, Page page)
+        {
+            list.Add(new PageType { PageName = name, PageContent = page });
+        }
+
+        /// <summary>
+        /// The settings CodeName pages edit the serial number and name of a blank item, which
+        /// their click hands on; the settings page saves a new item under them.
+        /// </summary>
+        private static void NewCodeNameItems()
+        {
+            GetPage(App.codenamelist, "签到").DataContext = new SignSetModel("");
+            GetPage(App.codenamelist, "表决").DataContext = new VoteViewPageViewModel();
+            GetPage(App.codenamelist, "评分").DataContext = new ScoreViewPageViewModel();
+            GetPage(App.codenamelist, "人工").DataContext = new ArtificialViewPageViewModel();
+            GetPage(App.codenamelist, "选举").DataContext = new ElectionViewPageViewModel();
+        }
+
+        private static Page GetPage(List<PageType> list, string name)
+        {
+            PageType pagetype = list.Where(s => s.PageName == name).FirstOrDefault();
+            return pagetype == null ? null : pagetype.PageContent;
+        }
+
+        /// <summary>
+        /// 切换主界面：会前准备、会议进程准备、会议进程执行、统计报表、系统设置
+        /// </summary>
+        public void SetPage(string name)
+        {
+            PageType pagetype = App.manlist.Where(s => s.PageName == name).FirstOrDefault();
+            if (pagetype == null) return;
+            if (name == "统计报表")
+            {
+                ((StatisticsReport)pagetype.PageContent).Init();
+            }
+            // The CodeName column belongs to the meeting preparation pages only.
+            CodeNameFrame.Visibility = name == "会前准备" ? Visibility.Visible : Visibility.Collapsed;
+            PageFrame.Navigate(pagetype.PageContent, pagetype.PageDataObject);
+        }
+
+        private void MenuItem_Click(object sender, RoutedEventArgs e)
+        {
+            SetPage((string)((MenuItem)sender).Tag);
+        }
+
+        /// <summary>
+        /// 会前准备左侧菜单或投票设置切换后，显示对应的 CodeName 页面
+        /// </summary>
+        private void Menuchang(string str)
+        {
+            PageType pagetype = App.codenamelist.Where(s => s.PageName == str).FirstOrDefault();
+            if (pagetype == null) return;
+            CodeNameFrame.Navigate(pagetype.PageContent, pagetype.PageDataObject);
+        }
+
+        private void Peoplemanagement_SelectionChanged(CodeNameType type, object sm)
+        {
+            Page page = GetPage(App.codenamelist, "人员");
+            page.DataContext = sm;
+        }
+
+        /// <summary>
+        /// CodeName 页面的保存按钮：交给保存该类数据的页面
+        /// </summary>
+        private void CodeName_SignButtonClick(CodeNameType codeType, ResponseType RTpye, object sm)
+        {
+            switch (codeType)
+            {
+                case CodeNameType.ViceScreen:
+                    {
+                        ViceScreenCodeName code = (ViceScreenCodeName)GetPage(App.codenamelist, "副屏");
+                        ((ViceScreen)GetPage(App.beforelist, "副屏投影")).Save(code.Serial, code._Name);
+                    }
+                    break;
+                case CodeNameType.VenueLayout:
+                    {
+                        VenueLayoutCodeName code = (VenueLayoutCodeName)GetPage(App.codenamelist, "会场");
+                        ((VenueLayout)GetPage(App.beforelist, "会场布局")).Save(code.Serial, code._Name);
+                    }
+                    break;
+                case CodeNameType.PeopleManage:
+                    ((PeopleManagement)GetPage(App.beforelist, "人员管理")).Save((ListNumber)sm);
+                    break;
+                case CodeNameType.Sign:
+                    ((SignSet)GetPage(App.beforelist, "签到设置")).Save(((SignSetModel)sm).SerialNumber, ((SignSetModel)sm).Appellation);
+                    break;
+                case CodeNameType.Vote:
+                    ((VoteViewPages.VoteViewPage)GetPage(App.beforelist, "表决")).Save(((VoteViewPageViewModel)sm).SerialNumber, ((VoteViewPageViewModel)sm).Appellation);
+                    break;
+                case CodeNameType.Score:
+                    ((VoteViewPages.ScoreViewPage)GetPage(App.beforelist, "评分")).Save(((ScoreViewPageViewModel)sm).SerialNumber, ((ScoreViewPageViewModel)sm).Appellation);
+                    break;
+                case CodeNameType.Artificial:
+                    ((VoteViewPages.ArtificialViewPage)GetPage(App.beforelist, "人工")).Save(((ArtificialViewPageViewModel)sm).SerialNumber, ((ArtificialViewPageViewModel)sm).Appellation);
+                    break;
+                case CodeNameType.Eletion:
+                    ((VoteViewPages.ElectionViewPage)GetPage(App.beforelist, "选举")).Save(((ElectionViewPageViewModel)sm).SerialNumber, ((ElectionViewPageViewModel)sm).Appellation);
+                    break;
+            }
+            NewCodeNameItems();
+            // The preparation page offers the saved lists, layouts and settings.
+            ((ConferenceProcedurePrepare)GetPage(App.manlist, "会议进程准备")).InitRenyuanList();
+        }
+
+        /// <summary>
+        /// 执行会议进程：ConferenceProcedurePrepare.Zhixingjincheng 在集控应答后发出
+        /// </summary>
+        private void Prepare_SignButtonClick(CodeNameType codeType, ResponseType RTpye, object sm)
+        {
+            if (codeType != CodeNameType.Conference) return;
+            ConferenceProcedureArchive arc = sm as ConferenceProcedureArchive;
+            if (arc == null) return;
+            // The item screens lay out the venue of App.ZhixingID when they are built.
+            App.ZhixingID = arc.ID;
+            List<IMeetingProcess> list = new List<IMeetingProcess>();
+            try
+            {
+                foreach (ConferenceProcedureList cpl in App.SQL.GetConferenceProcedureList(arc.ID).OrderBy(s => s.Xuhao))
+                {
+                    IMeetingProcess process = MeetingProcessSimpleFactory.CreateProcess(cpl, arc.ID);
+                    if (process != null) list.Add(process);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
+            ConferenceProcedureIng ing = (ConferenceProcedureIng)GetPage(App.manlist, "会议进程执行");
+            ing.datagrid_huiyiJC.ItemsSource = list;
+            ing.VenueLayoutInit();
+            SetPage("会议进程执行");
+        }
+
+        #endregion
+
+        #region 集控连接
+
+        /// <summary>
+        /// Starts looking for the base stations; the ones that answer are listed in App.OnlineWnd.
+        /// </summary>
+        private void InitUnitLink()
+        {
+            App.OnlineWnd.IPSeletionChange += OnlineWnd_IPSeletionChange;
+            App.udpBroadcast = new UDPBroadcast();
+            App.udpBroadcast.OnlineDeviceUpdates += UdpBroadcast_OnlineDeviceUpdates;
+            App.udpBroadcast.Start();
+        }
+
+        /// <summary>
+        /// Raised on the broadcast's receive thread with its live list.
+        /// </summary>
+        private void UdpBroadcast_OnlineDeviceUpdates(List<OnlineUnit> onlineunits)
+        {
+            Dispatcher.Invoke(() =>
+            {
+                App.OnlineUnits = onlineunits;
+                App.OnlineWnd.OnlineUnits = onlineunits;
+                App.OnlineWnd.Show();
+            });
+        }
+
+        /// <summary>
+        /// OnlineUnitsWnd has made App.udpClient for the chosen base station and waits for
+        /// boolmassege before it sends its first frames.
+        /// </summary>
+        private void OnlineWnd_IPSeletionChange()
+        {
+            App.listOnline.Clear();
+            App.udpClient.MassegeUpData += UdpClient_MassegeUpData;
+            App.udpClient.boolmassege = true;
+        }
+
+        /// <summary>
+        /// Replies of the base station, raised on the client's receive thread ("Fail" on its
+        /// ping timer).
+        /// </summary>
+        private void UdpClient_MassegeUpData(object ob, string str)
+        {
+            switch (str)
+            {
+                case "Success":
+                    ((ConferenceProcedurePrepare)GetPage(App.manlist, "会议进程准备")).Zhixingjincheng();
+                    return;
+                case "ReplyDL0D":
+                    App.Replydl0d = (ReplyDL0D)ob;
+                    return;
+            }
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                switch (str)
+                {
+                    case "Fail":
+                        App.udpClient.Pingstop();
+                        App.udpClient.WaitingConnection = true;
+                        MessageBox.Show((string)this.FindResource("Conferencewangluoweilianjie"));
+                        break;
+                    case "ReplyDL47":
+                        if (App.signlist != null)
+                        {
+                            App.signlist.Add((ReplyDL47)ob);
+                            UpdateSign((ReplyDL47)ob);
+                        }
+                        break;
+                    case "ReplyDL52":
+                        if (App.votelist != null) App.votelist.Add((ReplyDL52)ob);
+                        break;
+                    case "ReplyDL42":
+                        {
+                            ReplyDL42 reply = (ReplyDL42)ob;
+                            if (App.replydl42list != null) App.replydl42list.Add(reply);
+                            UpdateOnline(reply.HostNumber, reply.Used_125 == 1 ? DataDecoding.DataDecoding32(reply.Data_125) : reply.GetList());
+                        }
+                        break;
+                }
+            }));
+        }
+
+        /// <summary>
+        /// The 42 reply (the units of a base station, asked for when it is chosen and by the sign
+        /// limits' refresh) holds one bit per unit: unit n is online when its bit is set.
+        /// </summary>
+        private void UpdateOnline(byte hostnumber, Dictionary<int, bool> units)
+        {
+            foreach (KeyValuePair<int, bool> item in units)
+            {
+                OnlineDanYuan unit = App.listOnline.Where(s => s.ID == item.Key && s.HostNumber == hostnumber).FirstOrDefault();
+                if (item.Value && unit == null)
+                {
+                    App.listOnline.Add(new OnlineDanYuan { ID = item.Key, HostNumber = hostnumber, DanYuan = item.Key.ToString(), Online = true });
+                }
+                else if (!item.Value && unit != null)
+                {
+                    App.listOnline.Remove(unit);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The sign-in reply holds one bit per unit of its base station (the layout of the 42
+        /// reply), set once the unit has signed in. Signed units read "已签到", the status the
+        /// result screens test; App.signparameter gets the counts and name lists the sign-in
+        /// screen shows, and the running sign-in item is redrawn.
+        /// </summary>
+        private void UpdateSign(ReplyDL47 reply)
+        {
+            if (App.onlinestatusList == null || App.signparameter == null) return;
+            Dictionary<int, bool> signed = DataDecoding.DataDecoding32(reply.Used_125 == 1 ? reply.Data_125 : reply._CheckData);
+            foreach (OnlineStatus unit in App.onlinestatusList.Where(s => s.HostNumber == reply.HostNumber))
+            {
+                bool b;
+                if (signed.TryGetValue(unit.ID, out b) && b) unit.Status = "已签到";
+            }
+            List<OnlineStatus> yidao = App.onlinestatusList.Where(s => s.Status == "已签到").ToList();
+            App.signparameter.Yidao = yidao.Count;
+            App.signparameter.Weidao = App.signparameter.Yingdao - yidao.Count;
+            App.signparameter.RenyuanMD = yidao.Select(s => string.IsNullOrEmpty(s.Name) ? s.ID.ToString() : s.Name).ToList();
+            App.signparameter.WeiqiandaoMD = App.onlinestatusList.Where(s => s.Status != "已签到").Select(s => string.IsNullOrEmpty(s.Name) ? s.ID.ToString() : s.Name).ToList();
+            ConferenceProcedureIng ing = (ConferenceProcedureIng)GetPage(App.manlist, "会议进程执行");
+            List<IMeetingProcess> list = ing.datagrid_huiyiJC.ItemsSource as List<IMeetingProcess>;
+            if (list == null) return;
+            foreach (IMeetingProcess process in list.Where(s => s is SignSetControl && s.Status == 2))
+            {
+                process.Updata();
+            }
+        }
+
+        private void lianjiezhuangtai_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            App.OnlineWnd.Show();
+        }
+
+        private void OnlineUnits_Click(object sender, RoutedEventArgs e)
+        {
+            App.OnlineWnd.Show();
+        }
+
+        #endregion
+
+        private void Window_Closed(object sender, EventArgs e)
+        {
+            // App.OnlineWnd only hides when closed, so the program ends here.
+            Application.Current.Shutdown();
+        }
+    }
+}
