@@ -326,7 +326,11 @@ namespace 数字表决系统
                         }
                         break;
                     case "ReplyDL52":
-                        if (App.votelist != null) App.votelist.Add((ReplyDL52)ob);
+                        if (App.votelist != null)
+                        {
+                            App.votelist.Add((ReplyDL52)ob);
+                            UpdateVote();
+                        }
                         break;
                     case "ReplyDL42":
                         {
@@ -386,6 +390,128 @@ namespace 数字表决系统
             {
                 process.Updata();
             }
+        }
+
+        /// <summary>
+        /// The 52 reply answers the poll a running vote, score or election item sends each second.
+        /// It holds all of one base station's key presses since the item's start (App.votelist is
+        /// made anew then), so the latest reply of each base station is counted. The running item's
+        /// record (App.voteData, App.scoreData or App.electionData) gets its counts and the number
+        /// that voted; each seat of those base stations gets the text of its key, or "" while it
+        /// has not pressed; then the item is redrawn. The screens work out the unvoted count,
+        /// the total and the average from these.
+        /// </summary>
+        private void UpdateVote()
+        {
+            if (App.ConferenceStatus != 2 || App.onlinestatusList == null) return;
+            ConferenceProcedureIng ing = (ConferenceProcedureIng)GetPage(App.manlist, "会议进程执行");
+            List<IMeetingProcess> list = ing.datagrid_huiyiJC.ItemsSource as List<IMeetingProcess>;
+            if (list == null) return;
+            IMeetingProcess running = null;
+            switch (App.ConferenceType)
+            {
+                case CodeNameType.Vote:
+                    running = list.Where(s => s is VoteControl && s.Status == 2).FirstOrDefault();
+                    break;
+                case CodeNameType.Score:
+                    running = list.Where(s => s is ScoreControl && s.Status == 2).FirstOrDefault();
+                    break;
+                case CodeNameType.Eletion:
+                    running = list.Where(s => s is ElectionControl && s.Status == 2).FirstOrDefault();
+                    break;
+            }
+            if (running == null) return;
+            Dictionary<int, Dictionary<int, byte>> hosts = new Dictionary<int, Dictionary<int, byte>>();
+            foreach (ReplyDL52 reply in App.votelist.GroupBy(s => s.HostNumber).Select(s => s.Last()))
+            {
+                hosts[reply.HostNumber] = PressedKeys(reply);
+            }
+            List<byte> keys = hosts.Values.SelectMany(s => s.Values).ToList();
+            switch (App.ConferenceType)
+            {
+                case CodeNameType.Vote:
+                    App.voteData.Zancheng = keys.Count(s => s == 0x01);
+                    App.voteData.Fandui = keys.Count(s => s == 0x02);
+                    App.voteData.Qiquan = keys.Count(s => s == 0x04);
+                    App.voteData.Yitoupiao = keys.Count;
+                    break;
+                case CodeNameType.Score:
+                    foreach (byte key in App.scoreData.Fenshusezhi.Keys.ToList())
+                    {
+                        App.scoreData.Fenshusezhi[key] = keys.Count(s => s == key);
+                    }
+                    App.scoreData.Yitoupiao = keys.Count;
+                    break;
+                case CodeNameType.Eletion:
+                    for (int i = 1; i <= 5; i++)
+                    {
+                        if (App.electionData.Houxuanxiangmu.ContainsKey(i.ToString()))
+                            App.electionData.Houxuanxiangmu[i.ToString()] = keys.Count(s => DataDecoding.IsTrue(s, i - 1));
+                    }
+                    App.electionData.Yitoupiao = keys.Count;
+                    break;
+            }
+            foreach (OnlineStatus unit in App.onlinestatusList)
+            {
+                Dictionary<int, byte> pressed;
+                if (!hosts.TryGetValue(unit.HostNumber, out pressed)) continue;
+                byte key;
+                unit.Status = pressed.TryGetValue(unit.ID, out key) ? KeyText(key) : "";
+            }
+            running.Updata();
+        }
+
+        /// <summary>
+        /// Unit n → its key byte, for the units that have pressed: in the 32-byte bitmap, with the
+        /// key at VoteData[n - 1]; in the 1000-unit form, every unit whose key byte is not 0.
+        /// </summary>
+        private static Dictionary<int, byte> PressedKeys(ReplyDL52 reply)
+        {
+            Dictionary<int, byte> pressed = new Dictionary<int, byte>();
+            if (reply.Used_125 == 1)
+            {
+                for (int n = 1; n <= reply.VoteData_1000.Length; n++)
+                {
+                    if (reply.VoteData_1000[n - 1] != 0) pressed.Add(n, reply.VoteData_1000[n - 1]);
+                }
+                return pressed;
+            }
+            foreach (KeyValuePair<int, bool> unit in DataDecoding.DataDecoding32(reply.KeyData))
+            {
+                if (unit.Value) pressed.Add(unit.Key, unit.Key <= reply.VoteData.Length ? reply.VoteData[unit.Key - 1] : (byte)0);
+            }
+            return pressed;
+        }
+
+        /// <summary>
+        /// A seat's status for its key, as the detail lists of the saved record show it: the text
+        /// of the option (agree 0x01, oppose 0x02, abstain 0x04), the score of the key (paired with
+        /// Fenshuxuanxiang by position, as ScoreScreen adds up the total), or the names of the
+        /// candidates whose bits are set. Any status but "" and "已签到" reads as voted on the
+        /// screens, so a key that names nothing gets the screens' own "已投票".
+        /// </summary>
+        private string KeyText(byte key)
+        {
+            string text = "";
+            switch (App.ConferenceType)
+            {
+                case CodeNameType.Vote:
+                    text = key == 0x01 ? App.voteData.ZanchengDTWB : key == 0x02 ? App.voteData.FanduiDTWB : key == 0x04 ? App.voteData.QiquanDTWB : "";
+                    break;
+                case CodeNameType.Score:
+                    int i = App.scoreData.Fenshusezhi.Keys.ToList().IndexOf(key);
+                    if (i >= 0 && i < App.scoreData.Fenshuxuanxiang.Length) text = App.scoreData.Fenshuxuanxiang[i].ToString();
+                    break;
+                case CodeNameType.Eletion:
+                    List<string> names = new List<string>();
+                    for (int j = 1; j <= App.electionData.Houxuanmingcheng.Length; j++)
+                    {
+                        if (DataDecoding.IsTrue(key, j - 1)) names.Add(App.electionData.Houxuanmingcheng[j - 1]);
+                    }
+                    text = string.Join("、", names);
+                    break;
+            }
+            return string.IsNullOrEmpty(text) ? (string)FindResource("ScreenYulanyitoupiao") : text;
         }
 
         private void lianjiezhuangtai_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
