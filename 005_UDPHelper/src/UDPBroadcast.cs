@@ -212,8 +212,8 @@ namespace UDPHelper
             onlineUnits = new List<OnlineUnit>(); ;
             HostList = new ObservableCollection<OnlineUnit>();
             byte[] widebytes = CRC16.CRC16.StandardStringToByte("FC A0 FF C0 A8 01 33 FF FF FF 00 C0 A8 01 02 1B 02");
-            // Sent to the limited broadcast address on port 750 from the bound client, so replies
-            // arrive on this client's port.
+            // Sent to the limited broadcast address (or the UDPBroadcastIP setting) on port 750 from
+            // the bound client, so replies arrive on this client's port.
             receiveUdpClient.Send(widebytes, widebytes.Length, new IPEndPoint(IPAddress.Parse(string.IsNullOrEmpty(BroadcastIP) ? "255.255.255.255" : BroadcastIP), 750));
         }
 

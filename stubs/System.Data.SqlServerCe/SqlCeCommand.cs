@@ -8,13 +8,9 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
 {
-    public sealed class SqlCeCommand : IDisposable
+    public sealed class SqlCeCommand
     {
         private readonly SqlCeParameterCollection parameters = new SqlCeParameterCollection();
-
-        public SqlCeCommand()
-        {
-        }
 
         public SqlCeCommand(string commandText, SqlCeConnection connection)
         {
@@ -24,7 +20,7 @@ namespace System.Data.SqlServerCe
 
         public string CommandText { get; set; }
 
-        public SqlCeConnection Connection { get; set; }
+        private SqlCeConnection Connection { get; set; }
 
         public SqlCeParameterCollection Parameters
         {
@@ -52,10 +48,6 @@ namespace System.Data.SqlServerCe
                 Connection.Track(reader);
                 return reader;
             }
-        }
-
-        public void Dispose()
-        {
         }
 
         private SqliteCommand Build()

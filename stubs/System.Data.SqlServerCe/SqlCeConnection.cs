@@ -24,11 +24,6 @@ namespace System.Data.SqlServerCe
             this.connectionString = connectionString;
         }
 
-        public string ConnectionString
-        {
-            get { return connectionString; }
-        }
-
         public void Open()
         {
             if (Inner != null)
@@ -46,7 +41,7 @@ namespace System.Data.SqlServerCe
             return new SqlCeCommand(null, this);
         }
 
-        public void Close()
+        public void Dispose()
         {
             foreach (SqlCeDataReader r in readers.ToArray())
                 r.Close();
@@ -56,11 +51,6 @@ namespace System.Data.SqlServerCe
                 Inner.Dispose();
                 Inner = null;
             }
-        }
-
-        public void Dispose()
-        {
-            Close();
         }
 
         internal void Track(SqlCeDataReader reader)

@@ -9,7 +9,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
 {
-    public sealed class SqlCeDataReader : IDisposable
+    public sealed class SqlCeDataReader
     {
         private readonly List<object[]> rows = new List<object[]>();
         private readonly string[] types;
@@ -30,16 +30,6 @@ namespace System.Data.SqlServerCe
                     row[i] = Raw(r, i);
                 rows.Add(row);
             }
-        }
-
-        public int FieldCount
-        {
-            get { return types.Length; }
-        }
-
-        public bool IsClosed
-        {
-            get { return closed; }
         }
 
         public bool Read()
@@ -101,7 +91,7 @@ namespace System.Data.SqlServerCe
             return new SqlBinary((byte[])v);
         }
 
-        public void Close()
+        internal void Close()
         {
             closed = true;
             if (connection != null)
@@ -109,11 +99,6 @@ namespace System.Data.SqlServerCe
                 connection.Untrack(this);
                 connection = null;
             }
-        }
-
-        public void Dispose()
-        {
-            Close();
         }
 
         private object Cell(int i)

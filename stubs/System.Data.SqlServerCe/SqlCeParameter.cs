@@ -47,11 +47,6 @@ namespace System.Data.SqlServerCe
     {
         private readonly List<SqlCeParameter> items = new List<SqlCeParameter>();
 
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
         public SqlCeParameter this[int index]
         {
             get { return items[index]; }
@@ -83,11 +78,6 @@ namespace System.Data.SqlServerCe
         public SqlCeParameter AddWithValue(string parameterName, object value)
         {
             return Add(new SqlCeParameter(parameterName, value));
-        }
-
-        public void Clear()
-        {
-            items.Clear();
         }
 
         internal IEnumerable<SqlCeParameter> Items
