@@ -517,11 +517,13 @@ namespace 数字表决系统
         private void lianjiezhuangtai_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             App.OnlineWnd.Show();
+            App.OnlineWnd.Activate();
         }
 
         private void OnlineUnits_Click(object sender, RoutedEventArgs e)
         {
             App.OnlineWnd.Show();
+            App.OnlineWnd.Activate();
         }
 
         #endregion

@@ -71,8 +71,9 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
             App.SQL.AddVenueLayout(vl, false);
             SQLHelper.DataClass.ViceScreen.ViceScreen vs = new SQLHelper.DataClass.ViceScreen.ViceScreen();
             vs.ID = vl.ID;
-            vs.Bianhao = code;
-            vs.Mingcheng = name;
+            // The layout's background row: marked so that the second-screen lists (GetViceScreen) leave it out.
+            vs.Bianhao = "";
+            vs.Mingcheng = "VenueLayout";
             vs.Beizhu = "";
             vs.Width = vl.Width;
             vs.Height = vl.Height;
