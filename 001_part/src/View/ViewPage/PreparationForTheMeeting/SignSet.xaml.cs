@@ -60,13 +60,8 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
         public void Save(string code, string name)
         {
             SignSetModel sm = new SignSetModel();
-            UserFontViewModel[] fonts = new UserFontViewModel[14];
-            string[] strs = new string[14];
-            for (int i = 0; i < fonts.Length; i++)
-            {
-                fonts[i] = new UserFontViewModel();
-                strs[i] = App.SQL.Getnewid();
-            }
+            UserFontViewModel[] fonts = VoteViewPageHelper.NewFonts(14);
+            string[] strs = App.SQL.Getnewid(fonts.Length);
             会议表决系统.DefaultSetting.DefaultSetting.Instance.UseDefaultSign(sm, fonts);
             sm.SerialNumber = code;
             sm.Appellation = name;

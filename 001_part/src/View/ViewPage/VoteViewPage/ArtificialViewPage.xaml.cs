@@ -56,13 +56,8 @@ namespace 数字表决系统.View.ViewPage.VoteViewPage
         public void Save(string code, string name)
         {
             ArtificialViewPageViewModel vm = new ArtificialViewPageViewModel();
-            UserFontViewModel[] fonts = new UserFontViewModel[8];
-            string[] strs = new string[8];
-            for (int i = 0; i < fonts.Length; i++)
-            {
-                fonts[i] = new UserFontViewModel();
-                strs[i] = App.SQL.Getnewid();
-            }
+            UserFontViewModel[] fonts = VoteViewPageHelper.NewFonts(8);
+            string[] strs = App.SQL.Getnewid(fonts.Length);
             会议表决系统.DefaultSetting.DefaultSetting.Instance.UseDefaultArtificialViewModel(vm, fonts);
             vm.SerialNumber = code;
             vm.Appellation = name;

@@ -72,13 +72,8 @@ namespace 数字表决系统.View.ViewPage.VoteViewPage
         public void Save(string code, string name)
         {
             ScoreViewPageViewModel vm = new ScoreViewPageViewModel();
-            UserFontViewModel[] fonts = new UserFontViewModel[12];
-            string[] strs = new string[12];
-            for (int i = 0; i < fonts.Length; i++)
-            {
-                fonts[i] = new UserFontViewModel();
-                strs[i] = App.SQL.Getnewid();
-            }
+            UserFontViewModel[] fonts = VoteViewPageHelper.NewFonts(12);
+            string[] strs = App.SQL.Getnewid(fonts.Length);
             会议表决系统.DefaultSetting.DefaultSetting.Instance.UseDefaultScoreViewModel(vm, fonts);
             vm.SerialNumber = code;
             vm.Appellation = name;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using SQLHelper.DataClass.SignSetModel;
+using SQLHelper.UserControlViewModel;
 using SQLHelper.DataClass.VenueLayout;
 using 数字表决系统.View.ViewPage.CodeName;
 using SignLimitData = SQLHelper.DataClass.SignSetModel.SignLimit;
@@ -13,6 +14,17 @@ namespace 数字表决系统.View.ViewPage.VoteViewPage
     /// </summary>
     public static class VoteViewPageHelper
     {
+        /// <summary>
+        /// The fonts of a new item, filled by DefaultSetting's defaults.
+        /// </summary>
+        public static UserFontViewModel[] NewFonts(int count)
+        {
+            UserFontViewModel[] fonts = new UserFontViewModel[count];
+            for (int i = 0; i < count; i++)
+                fonts[i] = new UserFontViewModel();
+            return fonts;
+        }
+
         /// <summary>
         /// The settings tables list every property of their items; the ones edited elsewhere (the
         /// id, owner, change flag, sign-in binding, background images) are left out.
