@@ -156,6 +156,12 @@ namespace 数字表决系统
             {
                 ((StatisticsReport)pagetype.PageContent).Init();
             }
+            if (name == "会议进程准备")
+            {
+                // Lists and layouts added or deleted on their own pages are offered; the history rows are rebuilt on them.
+                ((ConferenceProcedurePrepare)pagetype.PageContent).InitRenyuanList();
+                ((ConferenceProcedurePrepare)pagetype.PageContent).Init();
+            }
             // The CodeName column belongs to the meeting preparation pages only.
             CodeNameFrame.Visibility = name == "会前准备" ? Visibility.Visible : Visibility.Collapsed;
             PageFrame.Navigate(pagetype.PageContent, pagetype.PageDataObject);
@@ -380,7 +386,8 @@ namespace 数字表决系统
             }
             List<OnlineStatus> yidao = App.onlinestatusList.Where(s => s.Status == "已签到").ToList();
             App.signparameter.Yidao = yidao.Count;
-            App.signparameter.Weidao = App.signparameter.Yingdao - yidao.Count;
+            // With no expected count (应到 0) the online units stand in for it, as the sign-in screen counts.
+            App.signparameter.Weidao = (App.signparameter.Yingdao != 0 ? App.signparameter.Yingdao : App.onlinestatusList.Count) - yidao.Count;
             App.signparameter.RenyuanMD = yidao.Select(s => string.IsNullOrEmpty(s.Name) ? s.ID.ToString() : s.Name).ToList();
             App.signparameter.WeiqiandaoMD = App.onlinestatusList.Where(s => s.Status != "已签到").Select(s => string.IsNullOrEmpty(s.Name) ? s.ID.ToString() : s.Name).ToList();
             ConferenceProcedureIng ing = (ConferenceProcedureIng)GetPage(App.manlist, "会议进程执行");

@@ -547,7 +547,7 @@ namespace SQLHelper
         /// <param name="username">用户名</param>
         public Dictionary<string, string[]> GetElectionViewPageFonts(string username, string str)
         {
-            // Map from the value in column 0 to the nine values in columns 1 to 9.
+            // Map from the value in column 0 to the eleven values in columns 1 to 9 and 11 to 12.
             Dictionary<string, string[]> pagefontsinfomation = new Dictionary<string, string[]>();
             try
             {
@@ -560,16 +560,15 @@ namespace SQLHelper
                     SqlCeDataReader reader = cmd.ExecuteReader();
                     while (reader.Read())
                     {
-                        // Only columns 1 to 9 are read here. Any later columns of the row are
-                        // ignored.
-                        string[] strs = new string[9];
+                        // Columns 1 to 9 and 11 to 12 are read, as the unfiltered overload does.
+                        string[] strs = new string[11];
                         string titleFontId = "";
 
                         titleFontId = Getstring(reader, 0);
 
-                        for (int i = 0; i < 9; i++)
+                        for (int i = 0; i < 11; i++)
                         {
-                            strs[i] = Getstring(reader, i + 1);
+                            strs[i] = Getstring(reader, i < 9 ? i + 1 : i + 2);
                         }
                         // A repeated key in column 0 makes Add throw for the whole read.
                         pagefontsinfomation.Add(titleFontId, strs);
@@ -601,14 +600,14 @@ namespace SQLHelper
                     SqlCeDataReader reader = cmd.ExecuteReader();
                     while (reader.Read())
                     {
-                        string[] strs = new string[9];
+                        string[] strs = new string[11];
                         string titleFontId = "";
 
                         titleFontId = Getstring(reader, 0);
 
-                        for (int i = 0; i < 9; i++)
+                        for (int i = 0; i < 11; i++)
                         {
-                            strs[i] = Getstring(reader, i + 1);
+                            strs[i] = Getstring(reader, i < 9 ? i + 1 : i + 2);
                         }
                         pagefontsinfomation.Add(titleFontId, strs);
                     }
@@ -633,8 +632,7 @@ namespace SQLHelper
                     SqlCeDataReader reader = cmd.ExecuteReader();
                     while (reader.Read())
                     {
-                        // This overload returns eleven values per row, where the filtered
-                        // overloads return nine.
+                        // Every overload returns eleven values per row.
                         string[] strs = new string[11];
                         string titleFontId = "";
 

@@ -292,11 +292,14 @@ namespace UDPHelper
                 catch (SocketException sockEx)
                 {
                     // Close shuts the socket while Receive is blocked. This code ends the thread
-                    // quietly; other socket errors are rethrown.
+                    // quietly; 10054 (Windows: nothing listened to an earlier send) is passed over;
+                    // other socket errors are rethrown.
                     if (sockEx.ErrorCode == 10004)
                     {
                         return;
                     }
+                    else if (sockEx.ErrorCode == 10054)
+                        continue;
                     else
                         throw new Exception(sockEx.ToString());
                 }

@@ -293,6 +293,12 @@ namespace UDPHelper
                     {
                         return;
                     }
+                    // 10054: Windows answers a send that nothing listened to on the next Receive;
+                    // receiving goes on.
+                    else if (ex.ErrorCode == 10054)
+                    {
+                        continue;
+                    }
                     else if (backBytes != null && backBytes.Length > 0)
                     {
                         // Other socket errors are rethrown on the receive thread, which ends the

@@ -210,9 +210,10 @@ namespace SQLHelper.Tests
             Sql.AddSignSetFonts("SS", fourteen, "admin");
             Assert.Equal(fourteen, Sql.GetSignSetFonts("admin")["SS"]);
             string[] eleven = Enumerable.Range(0, 11).Select(i => "e" + i).ToArray();
-            Sql.AddElectionViewPageFonts("EP", eleven, "admin");
+            Sql.AddElectionViewPageFonts("EP", eleven, "user1");
             Assert.Equal(eleven, Sql.GetElectionViewPageFonts()["EP"]);
-            Assert.Equal(eleven.Take(9), Sql.GetElectionViewPageFonts("EP")["EP"]);
+            Assert.Equal(eleven, Sql.GetElectionViewPageFonts("EP")["EP"]);
+            Assert.Equal(eleven, Sql.GetElectionViewPageFonts("user1", "")["EP"]);
             Sql.DeleteSignSetFonts("SS");
             Assert.Empty(Sql.GetSignSetFonts());
         }

@@ -410,6 +410,7 @@ namespace 数字表决系统.Model.MeetingProcess
                     //1.赋值 开始时设置一些必有的参数
                     electiondata.Tuxingbili = electionviewmodel.Tuxingbili;
                     electiondata.Xianshifangshi = electionviewmodel.DisplayMode;
+                    electiondata.Shuzhifangshi = electionviewmodel.NumericalMode;
                     if (electionviewmodel.IsRealNameVotes == true)
                         electiondata.IsRealNameVotes = true;// 表决是否为记名表决 等于0则无记名表决 1为记名表决 2为重功能记名表决 3为无线终端记名表决
                     else
@@ -789,6 +790,7 @@ namespace 数字表决系统.Model.MeetingProcess
                     //赋值 重新开始时设置一些必有的参数
                     electiondata.Tuxingbili = electionviewmodel.Tuxingbili;
                     electiondata.Xianshifangshi = electionviewmodel.DisplayMode;
+                    electiondata.Shuzhifangshi = electionviewmodel.NumericalMode;
                     if (electionviewmodel.IsRealNameVotes == true)
                         electiondata.IsRealNameVotes = true;// 表决是否为记名表决 等于0则无记名表决 1为记名表决 2为重功能记名表决 3为无线终端记名表决
                     else

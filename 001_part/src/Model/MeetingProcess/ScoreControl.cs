@@ -701,8 +701,8 @@ namespace 数字表决系统.Model.MeetingProcess
                         string title_str = scoreviewmodel.TitleString_In;
                         App.udpClient.SendTitleStr(0x00, title_str);
                         
-                        // This second wait dialog is closed by a background task after 12 seconds,
-                        // whatever the hosts reply.
+                        // This second wait dialog closes itself after its 10 seconds, whatever the
+                        // hosts reply.
                         Task.Factory.StartNew(() =>
                         {
                             Thread.Sleep(12000);
@@ -897,7 +897,7 @@ namespace 数字表决系统.Model.MeetingProcess
                         OnlineUnit onlineUnit = App.OnlineWnd.OnlineUnits[App.OnlineWnd.GetSelected];
                         byte hostID = onlineUnit.HostNumber;
                         //启用签到限制的主机
-                        List<HostCheckinData> vd = App.SQL.GetNewVoteLimit(scoreviewmodel.ID);
+                        List<HostCheckinData> vd = App.SQL.GetNewScoreLimit(scoreviewmodel.ID);
                         foreach (var item in App.udpClient.HostList)
                         {
                             var hostc = vd.Where(s => s.HostID == item.HostNumber);

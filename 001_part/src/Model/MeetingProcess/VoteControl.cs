@@ -663,8 +663,8 @@ namespace 数字表决系统.Model.MeetingProcess
                     }
 
                     // The wait dialog is given the same downloandtime seconds as the background
-                    // task, so both cover the same upload window; the task closes the dialog on
-                    // the main window's dispatcher about 2 seconds after SendVote.
+                    // task, so both cover the same upload window; the dialog closes itself when
+                    // its count reaches 0.
                     WaittingDlgHelper.ShowWaitDialog(Application.Current.MainWindow, downloandtime, Application.Current.FindResource("huiyijinchengyuju5").ToString());
                     byte[] votedl31 = new byte[7];
                     votedl31[0] = 0xFC;

@@ -154,8 +154,8 @@ namespace 数字表决系统.View.ViewPage
                     if (App.sign.Count == 1 && App.SQL.GetSignSetModel(App.sign.ElementAt(0).ID, "") == null) return;
                     foreach (var vs in App.sign)
                     {
-                        //已经被会议进程项目使用的设置不再显示
-                        if (!custdata.Any(s => s.Leixing_ID == vs.ID))
+                        //已经被其他会议进程项目使用的设置不再显示（本行的设置留在列表中，下标与ID列表一致）
+                        if (!custdata.Any(s => s != dataGrid.SelectedItem && s.Leixing_ID == vs.ID))
                         {
                             TypeTolist.Add(vs.SerialNumber + " - " + vs.Appellation);
                             TypeTolistID.Add(vs.ID);
@@ -168,7 +168,7 @@ namespace 数字表决系统.View.ViewPage
                     if (App.vote.Count == 1 && App.SQL.GetVoteViewPageViewModel(App.vote.ElementAt(0).ID, "") == null) return;
                     foreach (var vs in App.vote)
                     {
-                        if (!custdata.Any(s => s.Leixing_ID == vs.ID))
+                        if (!custdata.Any(s => s != dataGrid.SelectedItem && s.Leixing_ID == vs.ID))
                         {
                             TypeTolist.Add(vs.SerialNumber + " - " + vs.Appellation);
                             TypeTolistID.Add(vs.ID);
@@ -181,7 +181,7 @@ namespace 数字表决系统.View.ViewPage
                     if (App.score.Count == 1 && App.SQL.GetScoreViewPageViewModel(App.score.ElementAt(0).ID, "") == null) return;
                     foreach (var vs in App.score)
                     {
-                        if (!custdata.Any(s => s.Leixing_ID == vs.ID))
+                        if (!custdata.Any(s => s != dataGrid.SelectedItem && s.Leixing_ID == vs.ID))
                         {
                             TypeTolist.Add(vs.SerialNumber + " - " + vs.Appellation);
                             TypeTolistID.Add(vs.ID);
@@ -194,7 +194,7 @@ namespace 数字表决系统.View.ViewPage
                     if (App.artificial.Count == 1 && App.SQL.GetArtificialViewPageViewModelformID(App.artificial.ElementAt(0).ID) == null) return;
                     foreach (var vs in App.artificial)
                     {
-                        if (!custdata.Any(s => s.Leixing_ID == vs.ID))
+                        if (!custdata.Any(s => s != dataGrid.SelectedItem && s.Leixing_ID == vs.ID))
                         {
                             TypeTolist.Add(vs.SerialNumber + " - " + vs.Appellation);
                             TypeTolistID.Add(vs.ID);
@@ -207,7 +207,7 @@ namespace 数字表决系统.View.ViewPage
                     if (App.eletion.Count == 1 && App.SQL.GetElectionViewPageViewModel(App.eletion.ElementAt(0).ID, "") == null) return;
                     foreach (var vs in App.eletion)
                     {
-                        if (!custdata.Any(s => s.Leixing_ID == vs.ID))
+                        if (!custdata.Any(s => s != dataGrid.SelectedItem && s.Leixing_ID == vs.ID))
                         {
                             TypeTolist.Add(vs.SerialNumber + " - " + vs.Appellation);
                             TypeTolistID.Add(vs.ID);
@@ -293,14 +293,15 @@ namespace 数字表决系统.View.ViewPage
         private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             ComboBox cbo = sender as ComboBox;
-            //如果点中
-            if (cbo.SelectedItem != null)
+            //下拉框所在行的会议
+            ConferenceProcedureArchive cf = cbo.DataContext as ConferenceProcedureArchive;
+            //如果用户点中（生成行时的选择不算）
+            if (cbo.SelectedItem != null && cf != null && (cbo.IsDropDownOpen || cbo.IsKeyboardFocusWithin))
             {
                 //点中末尾的空数据，用于清空
                 if ((string)cbo.SelectedItem == "")
                 {
-                    //获得已经选择的会议的ID，将该会议的主持人ID清空
-                    ConferenceProcedureArchive cf = HuiyiJC.SelectedItem as ConferenceProcedureArchive;
+                    //将该会议的主持人ID清空
                     cf.RenyuanMD = "";
                     cf.RenyuanMD_ID = "";
                     App.SQL.UpdateConferenceProcedureArchive(cf);
@@ -308,8 +309,7 @@ namespace 数字表决系统.View.ViewPage
                 //点中正常的下拉框
                 else
                 {
-                    //获得已经选择的会议的ID，将该会议的主持人ID值为选中列表的下标的ID
-                    ConferenceProcedureArchive cf = HuiyiJC.SelectedItem as ConferenceProcedureArchive;
+                    //将该会议的主持人ID值为选中列表的下标的ID
                     cf.RenyuanMD = cbo.SelectedItem.ToString();
                     int index = cbo.SelectedIndex;
                     cf.RenyuanMD_ID = App.list[index].ID;
@@ -1273,7 +1273,8 @@ namespace 数字表决系统.View.ViewPage
                             App.SQL.AddVoteViewPageFonts(m.voteviewpageviewmodel.ID, m.strs, m.voteviewpageviewmodel.UserName);
                             //向数据库添加字段设置中对应的字体
                             App.SQL.AddVoteViewPagefont(m.fonts, m.strs, m.voteviewpageviewmodel.UserName, m.voteviewpageviewmodel.ID);
-                            //向数据库添加投票表决进程的投票限制
+                            //向数据库添加投票表决进程的投票限制（导出的项目没有限制时跳过）
+                            if (m.votelimit == null) continue;
                             string limit = "0x";
                             for (int i = 0; i < 32; i++)
                             {
@@ -1309,7 +1310,8 @@ namespace 数字表决系统.View.ViewPage
                             App.SQL.AddScoreViewPageFonts(m.scoreviewpageviewmodel.ID, m.strs, m.scoreviewpageviewmodel.UserName);
                             //向数据库添加字段设置中对应的字体
                             App.SQL.AddScoreViewPagefont(m.fonts, m.strs, m.scoreviewpageviewmodel.UserName,m.scoreviewpageviewmodel.ID);
-                            //向数据库添加投票表决进程的投票限制
+                            //向数据库添加投票表决进程的投票限制（导出的项目没有限制时跳过）
+                            if (m.limit == null) continue;
                             string limit = "0x";
                             for (int i = 0; i < 32; i++)
                             {
@@ -1371,7 +1373,8 @@ namespace 数字表决系统.View.ViewPage
                             App.SQL.AddElectionViewPageFonts(m.electionviewpageviewmodel.ID, m.strs, m.electionviewpageviewmodel.UserName);
                             //向数据库添加字段设置中对应的字体
                             App.SQL.AddElectionViewPagefont(m.fonts, m.strs, m.electionviewpageviewmodel.UserName, m.electionviewpageviewmodel.ID);
-                            //向数据库添加投票表决进程的投票限制
+                            //向数据库添加投票表决进程的投票限制（导出的项目没有限制时跳过）
+                            if (m.limit == null) continue;
                             string limit = "0x";
                             for (int i = 0; i < 32; i++)
                             {
@@ -1427,14 +1430,15 @@ namespace 数字表决系统.View.ViewPage
         private void cbmXMMC_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             ComboBox cbo = sender as ComboBox;
-            //如果点中
-            if (cbo.SelectedItem != null)
+            //下拉框所在行的会议记录
+            ConferenceProcedureArchive cf = cbo.DataContext as ConferenceProcedureArchive;
+            //如果用户点中（生成行时的选择不算）
+            if (cbo.SelectedItem != null && cf != null && (cbo.IsDropDownOpen || cbo.IsKeyboardFocusWithin))
             {
                 //如果是点中末尾的空的数据，用于清空
                 if ((string)cbo.SelectedItem == "")
                 {
-                    //获得该选中行的会议记录，并将其会场标记和会场布局ID清空
-                    ConferenceProcedureArchive cf = HuiyiJC.SelectedItem as ConferenceProcedureArchive;
+                    //将其会场标记和会场布局ID清空
                     cf.HuichangBJ = "";
                     cf.HuichangBJ_ID = "";
                     App.SQL.UpdateConferenceProcedureArchive(cf);
@@ -1442,8 +1446,7 @@ namespace 数字表决系统.View.ViewPage
                 //如果是点中正常条目
                 else
                 {
-                    //获得该选中行的会议记录，并将其会场标记和会场布局ID设为选中的会场布局
-                    ConferenceProcedureArchive cf = HuiyiJC.SelectedItem as ConferenceProcedureArchive;
+                    //将其会场标记和会场布局ID设为选中的会场布局
                     cf.HuichangBJ = cbo.SelectedItem.ToString();
                     int index = cbo.SelectedIndex;
                     //更新会场布局表

@@ -335,6 +335,7 @@ namespace 数字表决系统.View.Windows.ScreenYuLan
                             // The not-voted count is clamped at zero, so 30 expected and 32 voted
                             // shows 0. The fallback branch using App.listOnline.Count is not
                             // clamped.
+                            data.Weitoupiao = data.Yingdao - data.Yitoupiao > 0 ? data.Yingdao - data.Yitoupiao : 0;
                             scoreviewmodel.Unvotednumberstring_In = scoreviewmodel.weitoupiao + " " + ((data.Yingdao - data.Yitoupiao) > 0 ? data.Yingdao - data.Yitoupiao : 0).ToString();
                             scoreviewmodel.UnVotednumberNumIn = ((data.Yingdao - data.Yitoupiao) > 0 ? data.Yingdao - data.Yitoupiao : 0).ToString();
                         }
@@ -347,6 +348,7 @@ namespace 数字表决系统.View.Windows.ScreenYuLan
                     case 1://按签到数计算
                         if (data.Qiandaorenshu != 0)
                         {
+                            data.Weitoupiao = data.Qiandaorenshu - data.Yitoupiao > 0 ? data.Qiandaorenshu - data.Yitoupiao : 0;
                             scoreviewmodel.Unvotednumberstring_In = scoreviewmodel.weitoupiao + " " + ((data.Qiandaorenshu - data.Yitoupiao) > 0 ? data.Qiandaorenshu - data.Yitoupiao : 0).ToString();
                             scoreviewmodel.UnVotednumberNumIn = ((data.Qiandaorenshu - data.Yitoupiao) > 0 ? data.Qiandaorenshu - data.Yitoupiao : 0).ToString();
                         }
@@ -360,6 +362,7 @@ namespace 数字表决系统.View.Windows.ScreenYuLan
 
                         if (data.Shoudongshuru != 0)
                         {
+                            data.Weitoupiao = data.Shoudongshuru - data.Yitoupiao > 0 ? data.Shoudongshuru - data.Yitoupiao : 0;
                             scoreviewmodel.Unvotednumberstring_In = scoreviewmodel.weitoupiao + " " + ((data.Shoudongshuru - data.Yitoupiao) > 0 ? data.Shoudongshuru - data.Yitoupiao : 0).ToString();
                             scoreviewmodel.UnVotednumberNumIn = ((data.Shoudongshuru - data.Yitoupiao) > 0 ? data.Shoudongshuru - data.Yitoupiao : 0).ToString();
                         }

@@ -66,10 +66,14 @@ namespace 数字表决系统.View.Windows.WaittingWnd
 
         private void Timer_Tick(object sender, EventArgs e)
         {
-            // Counts down once a second and stops at zero; whoever opened the dialog closes it.
+            // Counts down once a second; at zero the dialog closes itself through the helper.
             if (remaining > 0) remaining--;
             ShowInfo();
-            if (remaining == 0) timer.Stop();
+            if (remaining == 0)
+            {
+                timer.Stop();
+                数字表决系统.Model.Windows.WaittingWnd.WaittingDlgHelper.CloseWaitDialog(this.Owner);
+            }
         }
 
         protected override void OnClosed(EventArgs e)
