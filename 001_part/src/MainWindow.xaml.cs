@@ -158,9 +158,8 @@ namespace 数字表决系统
             }
             if (name == "会议进程准备")
             {
-                // Lists and layouts added or deleted on their own pages are offered; the history rows are rebuilt on them.
+                // Lists and layouts added or deleted on their own pages are offered.
                 ((ConferenceProcedurePrepare)pagetype.PageContent).InitRenyuanList();
-                ((ConferenceProcedurePrepare)pagetype.PageContent).Init();
             }
             // The CodeName column belongs to the meeting preparation pages only.
             CodeNameFrame.Visibility = name == "会前准备" ? Visibility.Visible : Visibility.Collapsed;
