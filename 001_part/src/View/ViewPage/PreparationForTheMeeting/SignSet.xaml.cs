@@ -41,7 +41,10 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
                 App.signsetfontDictionary = App.SQL.GetSignSetfont();
             }
             foreach (SignSetModel sm in App.sign)
+            {
                 sm.Xiugai = false;
+                VoteViewPageHelper.WatchFonts(sm.ID, App.signsetfontsDictionary, App.signsetfontDictionary, () => sm.Xiugai = true);
+            }
             datagrid.ItemsSource = App.sign;
             this.DataContext = null;
         }
@@ -82,6 +85,15 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
                 // There is no update for sign-in settings: the row is replaced under the same ID.
                 App.SQL.DeleteSignSetViewModel(sm);
                 App.SQL.AddSignSet(sm);
+                // The item's fonts, as the font editor left them, are rewritten under the same ids
+                // (the font rows carry no item id: each is deleted by its own).
+                if (App.signsetfontsDictionary.ContainsKey(sm.ID))
+                {
+                    string[] ids = App.signsetfontsDictionary[sm.ID];
+                    foreach (string id in ids)
+                        App.SQL.DeleteSignSetfont(id);
+                    App.SQL.AddSignSetfont(ids.Select(s => App.signsetfontDictionary[s]).ToArray(), ids, sm.UserName);
+                }
                 sm.Xiugai = false;
             }
         }
@@ -104,7 +116,9 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
 
         private void datagrid_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            this.DataContext = datagrid.SelectedItem as SignSetModel;
+            SignSetModel sm = datagrid.SelectedItem as SignSetModel;
+            this.DataContext = sm;
+            VoteViewPageHelper.ShowFonts(fontchooser, VoteViewPageHelper.SignFontNames, sm == null ? null : sm.ID, App.signsetfontsDictionary, App.signsetfontDictionary);
         }
 
         private void datagrid_AutoGeneratingColumn(object sender, DataGridAutoGeneratingColumnEventArgs e)

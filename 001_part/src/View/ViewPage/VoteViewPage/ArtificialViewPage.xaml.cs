@@ -38,7 +38,10 @@ namespace 数字表决系统.View.ViewPage.VoteViewPage
                 App.artificialviewpagefont = App.SQL.GetArtificialViewPagefont();
             }
             foreach (ArtificialViewPageViewModel vm in App.artificial)
+            {
                 vm.Xiugai = false;
+                VoteViewPageHelper.WatchFonts(vm.ID, App.artificialviewpagefonts, App.artificialviewpagefont, () => vm.Xiugai = true);
+            }
             datagrid.ItemsSource = App.artificial;
         }
 
@@ -76,6 +79,12 @@ namespace 数字表决系统.View.ViewPage.VoteViewPage
             foreach (ArtificialViewPageViewModel vm in App.artificial.Where(s => s.Xiugai).ToList())
             {
                 App.SQL.UpdateArtificialViewPageViewModel(vm);
+                // The item's fonts, as the font editor left them, are rewritten under the same ids.
+                if (App.artificialviewpagefonts.ContainsKey(vm.ID))
+                {
+                    App.SQL.DeleteArtificialViewPagefont(vm.ID);
+                    App.SQL.AddArtificialViewPagefont(App.artificialviewpagefonts[vm.ID].Select(s => App.artificialviewpagefont[s]).ToArray(), App.artificialviewpagefonts[vm.ID], vm.UserName, vm.ID);
+                }
                 vm.Xiugai = false;
             }
         }
@@ -87,6 +96,12 @@ namespace 数字表决系统.View.ViewPage.VoteViewPage
             if (vm == null || !App.artificialviewpagefonts.ContainsKey(vm.ID)) return;
             UserFontViewModel[] fonts = App.artificialviewpagefonts[vm.ID].Select(s => App.artificialviewpagefont[s]).ToArray();
             会议表决系统.DefaultSetting.DefaultSetting.Instance.SaveDefaultArtificialViewModel(vm, fonts);
+        }
+
+        private void datagrid_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ArtificialViewPageViewModel vm = datagrid.SelectedItem as ArtificialViewPageViewModel;
+            VoteViewPageHelper.ShowFonts(fontchooser, VoteViewPageHelper.ArtificialFontNames, vm == null ? null : vm.ID, App.artificialviewpagefonts, App.artificialviewpagefont);
         }
 
         private void datagrid_AutoGeneratingColumn(object sender, DataGridAutoGeneratingColumnEventArgs e)

@@ -42,7 +42,10 @@ namespace 数字表决系统.View.ViewPage.VoteViewPage
                 App.electionviewpagefont = App.SQL.GetElectionViewPagefont();
             }
             foreach (ElectionViewPageViewModel vm in App.eletion)
+            {
                 vm.Xiugai = false;
+                VoteViewPageHelper.WatchFonts(vm.ID, App.electionviewpagefonts, App.electionviewpagefont, () => vm.Xiugai = true);
+            }
             datagrid.ItemsSource = App.eletion;
             SignBDInit();
         }
@@ -93,6 +96,12 @@ namespace 数字表决系统.View.ViewPage.VoteViewPage
             foreach (ElectionViewPageViewModel vm in App.eletion.Where(s => s.Xiugai).ToList())
             {
                 App.SQL.UpdateElectionViewPageViewModel(vm);
+                // The item's fonts, as the font editor left them, are rewritten under the same ids.
+                if (App.electionviewpagefonts.ContainsKey(vm.ID))
+                {
+                    App.SQL.DeleteElectionViewPagefont(vm.ID);
+                    App.SQL.AddElectionViewPagefont(App.electionviewpagefonts[vm.ID].Select(s => App.electionviewpagefont[s]).ToArray(), App.electionviewpagefonts[vm.ID], vm.UserName, vm.ID);
+                }
                 vm.Xiugai = false;
             }
         }
@@ -117,6 +126,7 @@ namespace 数字表决系统.View.ViewPage.VoteViewPage
         {
             ElectionViewPageViewModel vm = datagrid.SelectedItem as ElectionViewPageViewModel;
             signbinding.SelectedValue = vm == null ? null : vm.signID;
+            VoteViewPageHelper.ShowFonts(fontchooser, VoteViewPageHelper.ElectionFontNames, vm == null ? null : vm.ID, App.electionviewpagefonts, App.electionviewpagefont);
         }
 
         private void signbinding_SelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -42,7 +42,10 @@ namespace 数字表决系统.View.ViewPage.VoteViewPage
                 App.scoreviewpagefont = App.SQL.GetScoreViewPagefont();
             }
             foreach (ScoreViewPageViewModel vm in App.score)
+            {
                 vm.Xiugai = false;
+                VoteViewPageHelper.WatchFonts(vm.ID, App.scoreviewpagefonts, App.scoreviewpagefont, () => vm.Xiugai = true);
+            }
             datagrid.ItemsSource = App.score;
             SignBDInit();
         }
@@ -93,6 +96,12 @@ namespace 数字表决系统.View.ViewPage.VoteViewPage
             foreach (ScoreViewPageViewModel vm in App.score.Where(s => s.Xiugai).ToList())
             {
                 App.SQL.UpdateScoreViewPageViewModel(vm);
+                // The item's fonts, as the font editor left them, are rewritten under the same ids.
+                if (App.scoreviewpagefonts.ContainsKey(vm.ID))
+                {
+                    App.SQL.DeleteScoreViewPagefont(vm.ID);
+                    App.SQL.AddScoreViewPagefont(App.scoreviewpagefonts[vm.ID].Select(s => App.scoreviewpagefont[s]).ToArray(), App.scoreviewpagefonts[vm.ID], vm.UserName, vm.ID);
+                }
                 vm.Xiugai = false;
             }
         }
@@ -117,6 +126,7 @@ namespace 数字表决系统.View.ViewPage.VoteViewPage
         {
             ScoreViewPageViewModel vm = datagrid.SelectedItem as ScoreViewPageViewModel;
             signbinding.SelectedValue = vm == null ? null : vm.signID;
+            VoteViewPageHelper.ShowFonts(fontchooser, VoteViewPageHelper.ScoreFontNames, vm == null ? null : vm.ID, App.scoreviewpagefonts, App.scoreviewpagefont);
         }
 
         private void signbinding_SelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -42,7 +42,10 @@ namespace 数字表决系统.View.ViewPage.VoteViewPage
                 App.voteviewpagefont = App.SQL.GetVoteViewPagefont();
             }
             foreach (VoteViewPageViewModel vm in App.vote)
+            {
                 vm.Xiugai = false;
+                VoteViewPageHelper.WatchFonts(vm.ID, App.voteviewpagefonts, App.voteviewpagefont, () => vm.Xiugai = true);
+            }
             datagrid.ItemsSource = App.vote;
             SignBDInit();
         }
@@ -93,6 +96,12 @@ namespace 数字表决系统.View.ViewPage.VoteViewPage
             foreach (VoteViewPageViewModel vm in App.vote.Where(s => s.Xiugai).ToList())
             {
                 App.SQL.UpdateVoteViewPageViewModel(vm);
+                // The item's fonts, as the font editor left them, are rewritten under the same ids.
+                if (App.voteviewpagefonts.ContainsKey(vm.ID))
+                {
+                    App.SQL.DeleteVoteViewPagefont(vm.ID);
+                    App.SQL.AddVoteViewPagefont(App.voteviewpagefonts[vm.ID].Select(s => App.voteviewpagefont[s]).ToArray(), App.voteviewpagefonts[vm.ID], vm.UserName, vm.ID);
+                }
                 vm.Xiugai = false;
             }
         }
@@ -117,6 +126,7 @@ namespace 数字表决系统.View.ViewPage.VoteViewPage
         {
             VoteViewPageViewModel vm = datagrid.SelectedItem as VoteViewPageViewModel;
             signbinding.SelectedValue = vm == null ? null : vm.signID;
+            VoteViewPageHelper.ShowFonts(fontchooser, VoteViewPageHelper.VoteFontNames, vm == null ? null : vm.ID, App.voteviewpagefonts, App.voteviewpagefont);
         }
 
         private void signbinding_SelectionChanged(object sender, SelectionChangedEventArgs e)
