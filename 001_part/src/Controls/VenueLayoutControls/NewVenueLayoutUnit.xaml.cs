@@ -10,7 +10,7 @@ namespace 会议表决系统.Controls.VenueLayoutControls
     {
         public NewVenueLayoutUnit()
         {
-            // The control has only a Border named border and no logic of its own.
+            // Shows the seat's unit, name and status Text from its VenueLayoutUnitViewModel; no logic of its own.
             InitializeComponent();
         }
     }
