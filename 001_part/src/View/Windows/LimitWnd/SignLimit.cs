@@ -256,10 +256,11 @@ namespace 数字表决系统.View.Windows.LimitWnd
                 List<SignLimitData> sls=new List<SignLimitData>();
                 foreach (OnlineDanYuan od in dx.listonlines.ItemsSource)
                 {
-                    SignLimitData sl = new SignLimitData(od.ID, od.DanYuan, od.Name, od.CanSign);
+                    SignLimitData sl = new SignLimitData(od.ID, od.DanYuan, od.Name, od.CanSign) { HostID = od.HostNumber };
                     sls.Add(sl);
                 }
                 ListSignLimit = sls;
+                CreateCanvas();
             }
             Shuaxin();
             grid.IsEnabled = true;
