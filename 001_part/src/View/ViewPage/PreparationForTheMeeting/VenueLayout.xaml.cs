@@ -24,10 +24,21 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
         private const int DanyuanWidth = 80;
         private const int DanyuanHeight = 60;
         private bool xiugai = false;
+        /// <summary>
+        /// The layout last saved or loaded; 保存修改 rewrites it under its ID.
+        /// </summary>
+        private SQLHelper.DataClass.VenueLayout.VenueLayout loadvenuelayout = null;
+        /// <summary>
+        /// The background chosen with 背景: a colour, or a picture's bytes (images not null).
+        /// </summary>
+        private string background = "";
+        private byte[] images = null;
 
         public VenueLayout()
         {
             InitializeComponent();
+            // A layout holds units only: the canvas menu's first item, 添加文字, is not offered here.
+            designercanvas.ContextMenu.Items.RemoveAt(0);
             Init();
         }
 
@@ -55,19 +66,38 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
         }
 
         /// <summary>
-        /// 把画布上的单元存为一个新布局
+        /// 把画布上的单元存为一个新布局. The readers fetch a layout's units by its code, so a code
+        /// that is already a layout's is refused; the loaded layout is saved with 保存修改.
         /// </summary>
         public void Save(string code, string name)
         {
+            if (App.SQL.GetVenueLayout().Any(s => string.Equals(s.Bianhao, code, StringComparison.OrdinalIgnoreCase)))
+            {
+                MessageBox.Show("该编号的布局已存在！", FindResource("Conferencejinggao").ToString());
+                return;
+            }
             SQLHelper.DataClass.VenueLayout.VenueLayout vl = new SQLHelper.DataClass.VenueLayout.VenueLayout();
             vl.ID = App.SQL.Getnewid();
             vl.Bianhao = code;
             vl.Mingcheng = name;
             vl.Beizhu = "";
+            vl.Username = App.UserName.Name;
+            Write(vl);
+            loadvenuelayout = vl;
+            xiugai = false;
+            Init();
+        }
+
+        /// <summary>
+        /// Writes the layout's VenueLayout row, its background row in ViceScreen (same ID) and one
+        /// VenueLayoutList row per unit on the canvas.
+        /// </summary>
+        private void Write(SQLHelper.DataClass.VenueLayout.VenueLayout vl)
+        {
+            string code = vl.Bianhao;
             vl.Width = (int)designercanvas.Width;
             vl.Height = (int)designercanvas.Height;
-            vl.Background = "";
-            vl.Username = App.UserName.Name;
+            vl.Background = background;
             App.SQL.AddVenueLayout(vl, false);
             SQLHelper.DataClass.ViceScreen.ViceScreen vs = new SQLHelper.DataClass.ViceScreen.ViceScreen();
             vs.ID = vl.ID;
@@ -77,9 +107,11 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
             vs.Beizhu = "";
             vs.Width = vl.Width;
             vs.Height = vl.Height;
-            vs.Background = "";
+            // The screens show the picture when there is one, else the colour.
+            vs.Background = background;
+            vs.ImagePath = images;
             vs.Username = vl.Username;
-            App.SQL.AddViceScreen(vs, false);
+            App.SQL.AddViceScreen(vs, images != null);
             foreach (DesignerItem item in designercanvas.Children.OfType<DesignerItem>())
             {
                 VenueLayoutUnitViewModel vm = (item.Content as FrameworkElement).DataContext as VenueLayoutUnitViewModel;
@@ -97,8 +129,62 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
                 row.Zhujihao = vm.HostNumber;
                 App.SQL.AddVenueLayoutList(row);
             }
+        }
+
+        /// <summary>
+        /// 保存修改: the loaded layout's rows are replaced under the same ID and code, so the
+        /// meetings that use it keep it.
+        /// </summary>
+        private void BtnBCXG_Click(object sender, RoutedEventArgs e)
+        {
+            if (loadvenuelayout == null)
+            {
+                MessageBox.Show(FindResource("Signsetqingxianbaocungaixiangmu").ToString(), FindResource("Conferencejinggao").ToString());
+                return;
+            }
+            App.SQL.DeleteVenueLayoutList(loadvenuelayout.ID);
+            App.SQL.DeleteVenueLayout(loadvenuelayout.ID);
+            App.SQL.DeleteViceScreen(loadvenuelayout.ID);
+            Write(loadvenuelayout);
             xiugai = false;
             Init();
+            MessageBox.Show(FindResource("PeopleManagementbaocunchenggong").ToString());
+        }
+
+        /// <summary>
+        /// 背景: the layout's background colour or picture (BackgroundSettings), stored when the
+        /// layout is saved.
+        /// </summary>
+        private void BtnBJ_Click(object sender, RoutedEventArgs e)
+        {
+            View.Windows.Setting.BackgroundSettings bs = new View.Windows.Setting.BackgroundSettings();
+            bs.SetColor(background);
+            bs.ShowDialog();
+            if (bs.IsUsed == null) return;
+            if (bs.IsUsed.Value)
+                images = bs.Images;
+            else
+            {
+                images = null;
+                background = bs._Backgroud;
+            }
+            ShowBackground();
+            xiugai = true;
+        }
+
+        private void ShowBackground()
+        {
+            if (images != null)
+            {
+                System.Windows.Media.Imaging.BitmapImage bitmap = new System.Windows.Media.Imaging.BitmapImage();
+                bitmap.BeginInit();
+                bitmap.StreamSource = new System.IO.MemoryStream(images);
+                bitmap.CacheOption = System.Windows.Media.Imaging.BitmapCacheOption.OnLoad;
+                bitmap.EndInit();
+                designercanvas.Background = new System.Windows.Media.ImageBrush(bitmap);
+            }
+            else if (background != "")
+                designercanvas.Background = new System.Windows.Media.SolidColorBrush((System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(background));
         }
 
         private void AddUnit(string id, string danyuan, string name, int hostnumber, double x, double y)
@@ -140,17 +226,25 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
         private void BtnQK_Click(object sender, RoutedEventArgs e)
         {
             designercanvas.Clrean();
+            background = "";
+            images = null;
             xiugai = false;
         }
 
         private void BtnJZ_Click(object sender, RoutedEventArgs e)
         {
-            // Puts a saved layout's units back on the canvas, to be saved again under a new code.
+            // Puts a saved layout's units and background back on the canvas, to be saved with
+            // 保存修改 or again under a new code.
             SQLHelper.DataClass.VenueLayout.VenueLayout vl = datagrid.SelectedItem as SQLHelper.DataClass.VenueLayout.VenueLayout;
             if (vl == null) return;
+            loadvenuelayout = vl;
             designercanvas.Clrean();
             designercanvas.Width = vl.Width;
             designercanvas.Height = vl.Height;
+            SQLHelper.DataClass.ViceScreen.ViceScreen vs = App.SQL.GetViceScreenFromID(vl.ID);
+            background = vs.Background;
+            images = vs.ImagePath;
+            ShowBackground();
             foreach (VenueLayoutList row in App.SQL.GetVenueLayoutList(vl.Bianhao))
             {
                 if (row.X < 0) continue;
@@ -166,6 +260,7 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
             App.SQL.DeleteVenueLayoutList(vl.ID);
             App.SQL.DeleteVenueLayout(vl.ID);
             App.SQL.DeleteViceScreen(vl.ID);
+            if (loadvenuelayout != null && loadvenuelayout.ID == vl.ID) loadvenuelayout = null;
             Init();
         }
     }
