@@ -380,6 +380,8 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
                 {
                     CurrentlySelected = conference.Listnumber;
                     CurrentlySelected.ID = App.SQL.Getnewid();
+                    // Init shows a user (admin aside) only the lists under their name.
+                    CurrentlySelected.Username = App.UserName.Name;
                     // A new list gets a fresh ID from the database, and every attendee is stamped
                     // with that ID so they load back together.
                     CurrentlySelected.Number = dataGrid.Items.Count;
@@ -435,6 +437,7 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
             {
                 CurrentlySelected = listnumber;
                 CurrentlySelected.ID = App.SQL.Getnewid();
+                CurrentlySelected.Username = App.UserName.Name;
                 CurrentlySelected.Number = dataGrid.Items.Count;
                 App.SQL.AddListNumber(CurrentlySelected);
                 foreach (PersonnelManagement pm in PersonnelManagements)
@@ -508,6 +511,7 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
             if (conference.IsCheck)
             {
                 conference.Listnumber.ID = App.SQL.Getnewid();
+                conference.Listnumber.Username = App.UserName.Name;
                 App.SQL.AddListNumber(conference.Listnumber);
                 Init();
                 // The new list is taken to be the last one returned by the reload, so the query's
