@@ -282,12 +282,18 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
             vs.ID = App.SQL.Getnewid();
             if (IsUsed)
             {
-                FileStream fs = new FileStream(vsm.ImagePath, System.IO.FileMode.Open);
-                byte[] data = new byte[fs.Length];
-                BinaryReader r = new BinaryReader(fs);
-                data = r.ReadBytes(Convert.ToInt32(fs.Length));
-                fs.Close();
-                vs.ImagePath = data;
+                // No background file was chosen since loading: the loaded screen's picture is kept.
+                if (vsm.ImagePath == "")
+                    vs.ImagePath = loadvicescreen.ImagePath;
+                else
+                {
+                    FileStream fs = new FileStream(vsm.ImagePath, System.IO.FileMode.Open);
+                    byte[] data = new byte[fs.Length];
+                    BinaryReader r = new BinaryReader(fs);
+                    data = r.ReadBytes(Convert.ToInt32(fs.Length));
+                    fs.Close();
+                    vs.ImagePath = data;
+                }
             }
 
             // After saving, "save changes" acts on this new record.
