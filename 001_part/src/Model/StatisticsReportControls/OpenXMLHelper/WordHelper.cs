@@ -905,7 +905,7 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
                 string biaoti = Application.Current.FindResource("baobiaodaochuwendangneirongbiaojuebiaoti").ToString() + vvpvm.TitleString_End;
                 AddText(body, biaoti);
             }
-            if (votecheck.Biaoti)
+            if (votecheck.Zhengwen)
             {
                 string zhengwen = Application.Current.FindResource("baobiaodaochuwendangneirongbiaojuezhengwen").ToString() + vvpvm.TextInstead_End;
                 AddText(body, zhengwen);
