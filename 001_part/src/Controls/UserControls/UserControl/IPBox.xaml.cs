@@ -11,12 +11,17 @@ namespace 数字表决系统.Controls.UserControls.UserControl
         }
 
         /// <summary>
-        /// The four parts joined with dots; setting it fills the parts from a dotted string.
+        /// The four parts joined with dots, or "" unless every part is a byte (0-255); setting it
+        /// fills the parts from a dotted string.
         /// </summary>
         public string Text
         {
             get
             {
+                byte b;
+                if (!byte.TryParse(part1.Text, out b) || !byte.TryParse(part2.Text, out b)
+                    || !byte.TryParse(part3.Text, out b) || !byte.TryParse(part4.Text, out b))
+                    return "";
                 return part1.Text + "." + part2.Text + "." + part3.Text + "." + part4.Text;
             }
             set
