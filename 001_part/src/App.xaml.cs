@@ -76,10 +76,10 @@ namespace 数字表决系统
         public static string path = Directory.GetCurrentDirectory()+"\\DB.sdf";
         public static string strend = "; Password=<database-password>";
         /// <summary>
-        /// The connection string is built once from path at type initialisation, so later changes
-        /// to path do not reach SQL.
+        /// Created in App's constructor once path is known to exist, from the connection string
+        /// built from path then; later changes to path do not reach SQL.
         /// </summary>
-        public static SQLHelper.SQLHelper SQL = new SQLHelper.SQLHelper(strhead + path + strend);
+        public static SQLHelper.SQLHelper SQL;
         /// <summary>
         /// 安全存储类型
         /// </summary>
@@ -262,6 +262,7 @@ namespace 数字表决系统
                 Environment.Exit(0); 
                 path = "";
             }
+            SQL = new SQLHelper.SQLHelper(strhead + path + strend);
         }
 
         public static void Restart()
