@@ -1,9 +1,11 @@
 // Stand-in for Microsoft Word driven through COM (Microsoft.Office.Interop.Word; Word is a host
 // program not available here). Only what 001's WordToXps calls: Application, Documents.Open,
 // ActiveDocument, Document.SaveAs, WdSaveFormat, WdWindowState. Open reads the .docx paragraphs
-// with DocumentFormat.OpenXml; SaveAs writes them as an XPS document through WPF. Saving as PDF
-// needs Word itself and is refused with NotSupportedException.
+// with DocumentFormat.OpenXml; SaveAs writes them as an XPS document through WPF, or as plain text
+// on A4 pages of a PDF through PDFsharp (PdfText.cs; no WPF type on that path, so it runs under
+// Mono too). Other formats are refused with NotSupportedException.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -78,13 +80,15 @@ namespace Microsoft.Office.Interop.Word
         {
             string path = (string)FileName;
             string[] paragraphs;
+            List<string> lines;
             using (WordprocessingDocument doc = WordprocessingDocument.Open(path, false))
             {
                 paragraphs = doc.MainDocumentPart.Document.Body
                     .Descendants<DocumentFormat.OpenXml.Wordprocessing.Paragraph>()
                     .Select(p => p.InnerText).ToArray();
+                lines = PdfText.ReadLines(doc.MainDocumentPart.Document.Body);
             }
-            Document document = new Document(paragraphs);
+            Document document = new Document(paragraphs, lines);
             application.ActiveDocument = document;
             return document;
         }
@@ -93,10 +97,12 @@ namespace Microsoft.Office.Interop.Word
     public class Document
     {
         private readonly string[] paragraphs;
+        private readonly List<string> lines;
 
-        internal Document(string[] paragraphs)
+        internal Document(string[] paragraphs, List<string> lines)
         {
             this.paragraphs = paragraphs;
+            this.lines = lines;
         }
 
         public void SaveAs(ref object FileName, ref object FileFormat, ref object LockComments,
@@ -107,8 +113,21 @@ namespace Microsoft.Office.Interop.Word
             ref object LineEnding, ref object AddBiDiMarks)
         {
             string path = (string)FileName;
+            if (FileFormat is WdSaveFormat && (WdSaveFormat)FileFormat == WdSaveFormat.wdFormatPDF)
+            {
+                PdfText.Write(path, lines);
+                return;
+            }
             if (!(FileFormat is WdSaveFormat) || (WdSaveFormat)FileFormat != WdSaveFormat.wdFormatXPS)
                 throw new NotSupportedException("Microsoft Word is needed to save in format " + FileFormat + ".");
+            WriteXps(path);
+        }
+
+        /// <summary>
+        /// Kept apart from SaveAs so that the PDF path never loads a WPF type.
+        /// </summary>
+        private void WriteXps(string path)
+        {
             FlowDocument flow = new FlowDocument();
             foreach (string text in paragraphs)
             {
