@@ -84,6 +84,8 @@ namespace 数字表决系统.View.ViewPage
             }
             //末尾添加空数据用于清除
             HuichangList.Add("");
+            //清空列表时各行的选择也被清掉，重新生成历史记录的行
+            HuiyiJC.Items.Refresh();
         }
         #endregion
 
@@ -339,6 +341,7 @@ namespace 数字表决系统.View.ViewPage
                 {
                     ((ConferenceProcedureList)dataGrid.SelectedItem).Leixing = combo;
                     ((ConferenceProcedureList)dataGrid.SelectedItem).XiangmuMC = "";
+                    ((ConferenceProcedureList)dataGrid.SelectedItem).Leixing_ID = "";
                     SetTypeTolist(combo);
                 }
             }
