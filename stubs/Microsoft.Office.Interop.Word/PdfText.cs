@@ -2,9 +2,8 @@
 // instead of Word. It writes the opened .docx as plain text on A4 pages of a PDF through PDFsharp:
 // one line per paragraph, a table row as one line with its cells joined by tabs, page breaks kept;
 // no styles, pictures or borders. The text is set in the first font file that exists of
-// %WINDIR%\Fonts\simhei.ttf (Windows) and Debian's fonts-droid-fallback DroidSansFallbackFull.ttf,
-// both holding Chinese glyphs (DroidSansFallbackFull.ttf has no Latin letters or digits: they stay
-// blank). No WPF type is used here, so this runs under Mono as well.
+// %WINDIR%\Fonts\simhei.ttf (Windows) and Debian's fonts-arphic-gbsn00lp gbsn00lp.ttf,
+// both holding Chinese and Latin glyphs. No WPF type is used here, so this runs under Mono as well.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -184,7 +183,7 @@ namespace Microsoft.Office.Interop.Word
             private static readonly string[] files =
             {
                 Environment.ExpandEnvironmentVariables(@"%WINDIR%\Fonts\simhei.ttf"),
-                "/usr/share/fonts/truetype/droid/DroidSansFallbackFull.ttf"
+                "/usr/share/fonts/truetype/arphic-gbsn00lp/gbsn00lp.ttf"
             };
 
             public FontResolverInfo ResolveTypeface(string familyName, bool isBold, bool isItalic)

@@ -334,15 +334,17 @@ namespace 数字表决系统.View.ViewPage
 
             var cbm = sender as ComboBox;
             var combo = (string)cbm.SelectedItem;
-            if (dataGrid.SelectedItem is ConferenceProcedureList)
+            //下拉框所在行的项目，用户点中时才改（生成行时的选择不算）
+            ConferenceProcedureList row = cbm.DataContext as ConferenceProcedureList;
+            if (row != null && (cbm.IsDropDownOpen || cbm.IsKeyboardFocusWithin))
             {
                 //如果选择的内容和现在且换
-                if (combo != ((ConferenceProcedureList)dataGrid.SelectedItem).Leixing)
+                if (combo != row.Leixing)
                 {
-                    ((ConferenceProcedureList)dataGrid.SelectedItem).Leixing = combo;
-                    ((ConferenceProcedureList)dataGrid.SelectedItem).XiangmuMC = "";
-                    ((ConferenceProcedureList)dataGrid.SelectedItem).Leixing_ID = "";
-                    SetTypeTolist(combo);
+                    row.Leixing = combo;
+                    row.XiangmuMC = "";
+                    row.Leixing_ID = "";
+                    if (row == dataGrid.SelectedItem) SetTypeTolist(combo);
                 }
             }
         }

@@ -86,6 +86,8 @@ namespace 数字表决系统.View.ViewPage.VoteViewPage
                     e.Cancel = true;
                     return;
                 // Plain properties that never mark the item changed: 保存修改 would skip an edit.
+                // UsedDatetime is set by the run (the sign-in item's is not saved at all).
+                case "UsedDatetime":
                 case "UseImage":
                 case "UseImage_End":
                 case "BJYanse":
