@@ -175,8 +175,8 @@ namespace 数字表决系统.Controls.UserControls.UserControl
                     break;
 
                 case 1:
-                    yulan.FontWeight = FontWeights.Normal;
-                    yulan.FontStyle = FontStyles.Oblique;
+                    yulan.FontWeight = FontWeights.Bold;
+                    yulan.FontStyle = FontStyles.Normal;
                     break;
                 case 2:
                     yulan.FontWeight = FontWeights.Bold;
