@@ -87,6 +87,7 @@ namespace 数字表决系统.Controls.VotedSetControls
         private void Init_bar()
         {
             this.grid.Children.Clear();
+            this.grid.RowDefinitions.Clear();
             if (this.Personnellist!=null)
             {
                 int count = Personnellist.Count;
@@ -154,6 +155,7 @@ namespace 数字表决系统.Controls.VotedSetControls
         public void Init()
         {
             this.grid.Children.Clear();
+            this.grid.RowDefinitions.Clear();
             if (this.Data != null)
             {
                 int count = Data.Count;
