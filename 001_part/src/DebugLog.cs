@@ -38,8 +38,10 @@ namespace 会议表决系统
             }
             catch (IOException ex)
             {
-                // If the first append fails with an IOException, the message of that failure is
-                // appended to the same file.
+                // If the first append fails with an IOException, an attempt is made to append the
+                // message of that failure to the same file.
+                try
+                {
                 using (StreamWriter sw = File.AppendText(filepath))
                 {
                     sw.WriteLine("异常：" + ex.Message);
@@ -49,6 +51,10 @@ namespace 会议表决系统
                     sw.Flush();
                     sw.Close();
                     sw.Dispose();
+                }
+                }
+                catch (IOException)
+                {
                 }
             }
         }
