@@ -129,28 +129,9 @@ namespace 数字表决系统
         {
             if (e.Key == Key.Return)
             {
-                string username = this.name.Text;
-
-                string upassword = this.password.Password;
-
-                if (!(username.Length > 0))
-                {
-                    MessageBox.Show("用户名不能为空！", "警告");
-                    return;
-                }
-                // The Enter-key path calls the database directly, with no backup fallback and no
-                // BackupFile, so a database exception here is not caught by this handler.
-                UserModel userName = App.SQL.VerifyUserPassword(username, upassword);
-                if (userName == null)
-                {
-                    MessageBox.Show("用户或密码错误！", "警告");
-                }
-                else
-                {
-                    App.UserName = userName;
-                    Operation = 1;
-                    this.Close();
-                }
+                // The Enter-key path uses the same login handler as the button, with its backup
+                // fallback and BackupFile.
+                Button_Click(sender, e);
             }
         }
     }
