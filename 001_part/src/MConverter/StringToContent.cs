@@ -29,7 +29,7 @@ namespace 数字表决系统.MConverter
                 {
                     // The whole file is read into memory before the image is built, so the file is
                     // not held open after conversion. A missing file throws.
-                    using (System.IO.BinaryReader b1 = new System.IO.BinaryReader(System.IO.File.Open(value.ToString(), System.IO.FileMode.Open)))
+                    using (System.IO.BinaryReader b1 = new System.IO.BinaryReader(System.IO.File.Open(value.ToString(), System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite)))
                     {
                         System.IO.FileInfo fileInfo = new System.IO.FileInfo(value.ToString());
 
