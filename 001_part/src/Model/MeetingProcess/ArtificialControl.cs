@@ -235,11 +235,11 @@ namespace 数字表决系统.Model.MeetingProcess
             {
                 // While any counting is already running, this only reopens the windows if the
                 // running step is a manual count; it never starts a second one. If this step's own
-                // window was never created, rengong is null here.
+                // window was never created, rengong is null and only the preview is shown.
                 if (App.ConferenceType == View.ViewPage.CodeName.CodeNameType.Artificial)
                 {
                     Artificialyulan.ShowWindow();
-                    rengong.Show();
+                    if (rengong != null) rengong.Show();
                 }
             }
             else if (Status == 1)//如果当前进程为未开始状态响应
