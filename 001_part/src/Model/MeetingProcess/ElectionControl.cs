@@ -599,9 +599,9 @@ namespace 数字表决系统.Model.MeetingProcess
                     if (App.Replydl0d._X == 52)//基于协议1或者协议4 修改
                     {
 
-                        // Max throws if no terminal is online. The sign-in checks above do not
-                        // protect against that.
-                        int maxid = App.listOnline.Max(s => s.ID);
+                        // With no terminal online the highest ID counts as 0, which gives the
+                        // shortest wait.
+                        int maxid = App.listOnline.Select(s => s.ID).DefaultIfEmpty().Max();
 
                         if (maxid < 101)
                         {
@@ -647,7 +647,7 @@ namespace 数字表决系统.Model.MeetingProcess
                         //第三种情况   101   、200、  250 、500小于600人
                         // mode >500 以后
 
-                        int maxid = App.listOnline.Max(s => s.ID);
+                        int maxid = App.listOnline.Select(s => s.ID).DefaultIfEmpty().Max();
 
                         //如果ID的最大值<101 那么max time = 2
                         if (maxid < 101)
@@ -784,7 +784,7 @@ namespace 数字表决系统.Model.MeetingProcess
 
                     //先插入数据到数据表中
                     //向数据表中添加一条数据
-                    App.SQL.DeleteElectionData(electiondata.electionID, electiondata.JinchengID);
+                    ElectionData olddata = electiondata;
                     electiondata = new ElectionData();
 
                     //赋值 重新开始时设置一些必有的参数
@@ -868,6 +868,7 @@ namespace 数字表决系统.Model.MeetingProcess
                             electiondata.Jisuanfangshi = 2; break;
                     }
 
+                    App.SQL.DeleteElectionData(olddata.electionID, olddata.JinchengID);
 
                     App.electionData = electiondata;
 
@@ -954,7 +955,7 @@ namespace 数字表决系统.Model.MeetingProcess
 
                     if (App.Replydl0d._X == 52)//基于协议1或者协议4 修改
                     {
-                        int maxid = App.listOnline.Max(s => s.ID);
+                        int maxid = App.listOnline.Select(s => s.ID).DefaultIfEmpty().Max();
 
                         if (maxid < 101)
                         {
@@ -1000,7 +1001,7 @@ namespace 数字表决系统.Model.MeetingProcess
                         //第三种情况   101   、200、  250 、500小于600人
                         // mode >500 以后
 
-                        int maxid = App.listOnline.Max(s => s.ID);
+                        int maxid = App.listOnline.Select(s => s.ID).DefaultIfEmpty().Max();
 
                         //如果ID的最大值<101 那么max time = 2
                         if (maxid < 101)
