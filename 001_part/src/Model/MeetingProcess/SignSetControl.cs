@@ -304,8 +304,8 @@ namespace 数字表决系统.Model.MeetingProcess
             Signyulan.SettingLayoutSize(ssm);
 
             // Without a font entry the constructor returns early, so the preview gets no
-            // DataContext and no background. Operation_2 later casts DataContext to
-            // SignYulanViewModel and uses it.
+            // DataContext and no background, and Operation_2 finds no SignYulanViewModel to
+            // update on resume.
             if (App.signsetfontsDictionary.Where(s => s.Key == ssm.ID).Count() == 0) { return; }
 
             string[] strarray = App.signsetfontsDictionary[ssm.ID];
@@ -630,7 +630,8 @@ namespace 数字表决系统.Model.MeetingProcess
 
                 // The countdown display is turned off on resume, and jishiqi is not restarted
                 // here.
-                vm.IsDisplaythecountdown_In = false;
+                if (vm != null)
+                    vm.IsDisplaythecountdown_In = false;
                 #region 初始化进程的显示屏幕
                 //同步主机显示屏、预览显示屏、主屏幕、副屏幕
                 PageType pageType = App.manlist.Where(s => s.PageName == "会议进程执行").First();
