@@ -1002,6 +1002,7 @@ namespace 数字表决系统.Model.MeetingProcess
                     // down to zero.
                     TimespanInit(voteviewmodel.LimitMinutes.Value, voteviewmodel.LimitSeconds.Value);
                     Start();
+                    App.voteData.UsedDatetime = DateTime.Now;
                     Status = 2;
                     App.Status = 2;
                     App.ConferenceStatus = 2;
