@@ -304,16 +304,29 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
                 {
                     PersonnelManagement personnel = new PersonnelManagement();
                     Row row = sheetData.Elements<Row>().ElementAt(RowCount);
-                    // Rows with fewer than 18 stored cells are dropped without notice. Excel
-                    // stores no element for an empty cell, so a row with a blank field may have
-                    // fewer cells.
-                    if (row.Elements<Cell>().Count() < 18)
+                    // Excel stores no element for an empty cell, so the cells are placed by their
+                    // CellReference column into 18 slots, and missing ones become empty cells.
+                    Cell[] cells = new Cell[18];
+                    int pos = 0;
+                    foreach (Cell c in row.Elements<Cell>())
+                    {
+                        int col = c.CellReference == null ? pos : ColumnIndex(c.CellReference.Value);
+                        if (col >= 0 && col < 18)
+                            cells[col] = c;
+                        pos = col + 1;
+                    }
+                    // Rows with no value in any of the 18 columns are skipped.
+                    if (cells.All(c => c == null || c.CellValue == null))
                     {
                         continue;
                     }
-                    // Cells are taken by their position among the stored cells, not by
-                    // CellReference. Field n is the n-th cell present in the row, which need not
-                    // be column n.
+                    Row filled = new Row();
+                    foreach (Cell c in cells)
+                    {
+                        filled.Append(c != null ? (Cell)c.CloneNode(true) : new Cell());
+                    }
+                    row = filled;
+                    // Field n is the cell of column n.
                     Cell cell = row.Elements<Cell>().ElementAt(0);
                     // A cell with no value becomes an empty string rather than null.
                     if(cell.CellValue == null)
@@ -552,13 +565,25 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
                         else
                             personnel.Postcode = cell.CellValue.Text;
                     }
-                    // Only complete rows reach the list. An empty sheet or a sheet with only a
-                    // header returns an empty list.
+                    // Rows with at least one value reach the list. An empty sheet or a sheet with
+                    // only a header returns an empty list.
                     data_List.Add(personnel);
                 }
 
             }
             return data_List;
+        }
+
+        private static int ColumnIndex(string cellReference)
+        {
+            int index = 0;
+            foreach (char ch in cellReference)
+            {
+                if (!char.IsLetter(ch))
+                    break;
+                index = index * 26 + (char.ToUpperInvariant(ch) - 'A' + 1);
+            }
+            return index - 1;
         }
 
     }
