@@ -1,6 +1,7 @@
 // Stand-in for Microsoft Word driven through COM (Microsoft.Office.Interop.Word; Word is a host
 // program not available here). Only what 001's WordToXps calls: Application, Documents.Open,
-// ActiveDocument, Document.SaveAs, WdSaveFormat, WdWindowState. Open reads the .docx paragraphs
+// ActiveDocument, Document.SaveAs, _Document.Close, _Application.Quit, WdSaveFormat, WdSaveOptions,
+// WdWindowState. Open reads the .docx paragraphs
 // with DocumentFormat.OpenXml; SaveAs writes them as an XPS document through WPF, or as plain text
 // on A4 pages of a PDF through PDFsharp (PdfText.cs; no WPF type on that path, so it runs under
 // Mono too). Other formats are refused with NotSupportedException.
@@ -22,6 +23,11 @@ namespace Microsoft.Office.Interop.Word
         wdFormatXPS = 18
     }
 
+    public enum WdSaveOptions
+    {
+        wdDoNotSaveChanges = 0
+    }
+
     public enum WdWindowState
     {
         wdWindowStateNormal = 0,
@@ -34,13 +40,23 @@ namespace Microsoft.Office.Interop.Word
     /// (ApplicationClass) `new Application()` creates.
     /// </summary>
     [ComImport, Guid("00020970-0000-0000-C000-000000000046"), CoClass(typeof(ApplicationClass))]
-    public interface Application
+    public interface Application : _Application
     {
         Application Application { get; }
         bool Visible { get; set; }
         WdWindowState WindowState { get; set; }
         Documents Documents { get; }
         Document ActiveDocument { get; }
+    }
+
+    public interface _Application
+    {
+        void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument);
+    }
+
+    public interface _Document
+    {
+        void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument);
     }
 
     public class ApplicationClass : Application
@@ -61,6 +77,14 @@ namespace Microsoft.Office.Interop.Word
         public Documents Documents { get { return documents; } }
 
         public Document ActiveDocument { get; internal set; }
+
+        /// <summary>
+        /// No process stands behind this stand-in, so quitting only lets go of the open document.
+        /// </summary>
+        public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
+        {
+            ActiveDocument = null;
+        }
     }
 
     public class Documents
@@ -94,7 +118,7 @@ namespace Microsoft.Office.Interop.Word
         }
     }
 
-    public class Document
+    public class Document : _Document
     {
         private readonly string[] paragraphs;
         private readonly List<string> lines;
@@ -121,6 +145,13 @@ namespace Microsoft.Office.Interop.Word
             if (!(FileFormat is WdSaveFormat) || (WdSaveFormat)FileFormat != WdSaveFormat.wdFormatXPS)
                 throw new NotSupportedException("Microsoft Word is needed to save in format " + FileFormat + ".");
             WriteXps(path);
+        }
+
+        /// <summary>
+        /// Open read the file whole, so nothing is left open to close.
+        /// </summary>
+        public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
+        {
         }
 
         /// <summary>

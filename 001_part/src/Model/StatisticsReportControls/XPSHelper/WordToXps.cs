@@ -68,10 +68,13 @@ namespace 数字表决系统.Model.StatisticsReportControls.XPSHelper
                     ref EmbedTrueTypeFonts, ref SaveNativePictureFormat, ref SaveFormsData,
                     ref SaveAsAOCELetter, ref Encoding2, ref InsertLineBreaks, ref AllowSubstitutions,
                     ref LineEnding, ref AddBiDiMarks);
-            // The document and Word instance are never closed or quit here; cleanup relies
-            // entirely on killing the process, and an exception before this line leaves Word
-            // running.
-            killWinWordProcess();
+            // The document is closed and this Word instance is quit here; an exception before
+            // this line leaves Word running.
+            object SaveChanges = word.WdSaveOptions.wdDoNotSaveChanges;
+            object OriginalFormat = Type.Missing;
+            object RouteDocument = Type.Missing;
+            ((word._Document)doc).Close(ref SaveChanges, ref OriginalFormat, ref RouteDocument);
+            ((word._Application)app).Quit(ref SaveChanges, ref OriginalFormat, ref RouteDocument);
         }
 
         /// <summary>
@@ -127,7 +130,11 @@ namespace 数字表决系统.Model.StatisticsReportControls.XPSHelper
                     ref EmbedTrueTypeFonts, ref SaveNativePictureFormat, ref SaveFormsData,
                     ref SaveAsAOCELetter, ref Encoding2, ref InsertLineBreaks, ref AllowSubstitutions,
                     ref LineEnding, ref AddBiDiMarks);
-            killWinWordProcess();
+            object SaveChanges = word.WdSaveOptions.wdDoNotSaveChanges;
+            object OriginalFormat = Type.Missing;
+            object RouteDocument = Type.Missing;
+            ((word._Document)doc).Close(ref SaveChanges, ref OriginalFormat, ref RouteDocument);
+            ((word._Application)app).Quit(ref SaveChanges, ref OriginalFormat, ref RouteDocument);
         }
 
         /// <summary>
