@@ -49,6 +49,7 @@ namespace 数字表决系统.Model.Windows.WaittingWnd
                 // starts.
                 EnableWindow(handler, false);
                 _WatitDlg.ShowDialog(); 
+                EnableWindow(handler, true);
             });
         }
 
@@ -74,6 +75,7 @@ namespace 数字表决系统.Model.Windows.WaittingWnd
                 // the dialog is open.
                 _WatitDlg.timer.Start();
                 _WatitDlg.ShowDialog();
+                EnableWindow(handler, true);
             });
         }
 
