@@ -65,39 +65,27 @@ namespace 数字表决系统.View.ViewPage
 
             string IP = IPbox.Text;
             String[] ipList = IP.Split('.');
-            if (ipList.Length != 4)
+            if (ipList.Length != 4 || !byte.TryParse(ipList[0], out data[7]) || !byte.TryParse(ipList[1], out data[8]) || !byte.TryParse(ipList[2], out data[9]) || !byte.TryParse(ipList[3], out data[10]))
             {
                 MessageBox.Show((string)this.FindResource("SystemSettingipdizhi"), (string)this.FindResource("SystemSettingjinggao"));
                 return;
             }
-            data[7] = byte.Parse(ipList[0]);
-            data[8] = byte.Parse(ipList[1]);
-            data[9] = byte.Parse(ipList[2]);
-            data[10] = byte.Parse(ipList[3]);
 
             string net = Netbox.Text;
             String[] netList = net.Split('.');
-            if (netList.Length != 4)
+            if (netList.Length != 4 || !byte.TryParse(netList[0], out data[11]) || !byte.TryParse(netList[1], out data[12]) || !byte.TryParse(netList[2], out data[13]) || !byte.TryParse(netList[3], out data[14]))
             {
                 MessageBox.Show((string)this.FindResource("SystemSettingziwangyanma"), (string)this.FindResource("SystemSettingjinggao"));
                 return;
             }
-            data[11] = byte.Parse(netList[0]);
-            data[12] = byte.Parse(netList[1]);
-            data[13] = byte.Parse(netList[2]);
-            data[14] = byte.Parse(netList[3]);
 
             string gateway = Gatewaybox.Text;
             String[] gatewayList = gateway.Split('.');
-            if (gatewayList.Length != 4)
+            if (gatewayList.Length != 4 || !byte.TryParse(gatewayList[0], out data[15]) || !byte.TryParse(gatewayList[1], out data[16]) || !byte.TryParse(gatewayList[2], out data[17]) || !byte.TryParse(gatewayList[3], out data[18]))
             {
                 MessageBox.Show((string)this.FindResource("SystemSettingwangguandizhi"), (string)this.FindResource("SystemSettingjinggao"));
                 return;
             }
-            data[15] = byte.Parse(gatewayList[0]);
-            data[16] = byte.Parse(gatewayList[1]);
-            data[17] = byte.Parse(gatewayList[2]);
-            data[18] = byte.Parse(gatewayList[3]);
 
             byte[] crcData = CRC16.CRC16_Height(data);
             App.udpClient.Pingstop();
