@@ -374,6 +374,7 @@ namespace 数字表决系统.View.ViewPage
         private void Btn_Weiqiandao(object sender, RoutedEventArgs e)
         {
             object cp = datagrid_huiyiJC.SelectedItem;
+            if (!(cp is SignSetControl)) return;
             // The button toggles: when the unsigned list is shown it is closed, otherwise it is
             // opened, and the label switches between the two resource strings.
             if ((cp as SignSetControl).Weiqiandaoxiasnhi)
