@@ -432,13 +432,13 @@ namespace 数字表决系统.View.ViewPage
             //保存会议进程，如果该会议进程里没有项目
             if (custdata == null || custdata.Count == 0)
             {
-                MessageBox.Show((string)this.FindResource("Conferencejinchengxiangmuliebiaobunengweikong"), (string)this.FindResource("Conferencetishi"));
+                this.Dispatcher.Invoke(() => MessageBox.Show((string)this.FindResource("Conferencejinchengxiangmuliebiaobunengweikong"), (string)this.FindResource("Conferencetishi")));
                 timernum = 3;
             }
             //如果该会议进程里有项目没有填类型或项目名称
             else if (custdata.Any(s => s.Leixing == "" || s.Leixing_ID == "" || s.Leixing_ID == null))
             {
-                MessageBox.Show((string)this.FindResource("Conferencejinchengxiangmuliebiaobunengweikong"), (string)this.FindResource("Conferencetishi"));
+                this.Dispatcher.Invoke(() => MessageBox.Show((string)this.FindResource("Conferencejinchengxiangmuliebiaobunengweikong"), (string)this.FindResource("Conferencetishi")));
                 timernum = 3;
             }
             else
@@ -502,13 +502,13 @@ namespace 数字表决系统.View.ViewPage
             //保存会议进程，如果该会议进程里没有项目
             if (custdata == null || custdata.Count == 0)
             {
-                MessageBox.Show((string)this.FindResource("Conferencejinchengxiangmuliebiaobunengweikong"), (string)this.FindResource("Conferencetishi"));
+                this.Dispatcher.Invoke(() => MessageBox.Show((string)this.FindResource("Conferencejinchengxiangmuliebiaobunengweikong"), (string)this.FindResource("Conferencetishi")));
                 timernum = 3;
             }
             //如果该会议进程里有项目没有填类型或项目名称
             else if (custdata.Any(s => s.Leixing == "" || s.Leixing_ID == "" || s.Leixing_ID == null))
             {
-                MessageBox.Show((string)this.FindResource("Conferencejinchengxiangmuleixinghexiangmumingcheng"), (string)this.FindResource("Conferencetishi"));
+                this.Dispatcher.Invoke(() => MessageBox.Show((string)this.FindResource("Conferencejinchengxiangmuleixinghexiangmumingcheng"), (string)this.FindResource("Conferencetishi")));
                 timernum = 3;
             }
             else
@@ -724,6 +724,11 @@ namespace 数字表决系统.View.ViewPage
                 {
                     baocunxiugai.IsEnabled = true;
                     loadID = id;
+                }
+                else
+                {
+                    baocunxiugai.IsEnabled = false;
+                    loadID = "";
                 }
                 custdata.Clear();
                 custdata = App.SQL.GetConferenceProcedureList(id);
