@@ -127,8 +127,8 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
             switch (name)
             {
                 case "签到设置":
-                    PageType pagetype2 = list.Where(s => s.PageName == "签到设置").First();
-                    return pagetype2.PageContent.DataContext;
+                    PageType pagetype2 = App.beforelist.Where(s => s.PageName == "签到设置").FirstOrDefault();
+                    return pagetype2 == null ? null : pagetype2.PageContent.DataContext;
 
                 default:
                     return new object();
