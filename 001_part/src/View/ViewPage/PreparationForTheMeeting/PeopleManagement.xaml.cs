@@ -141,12 +141,16 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
                 // directory, and it must stay in step with the path built when a photo is chosen.
                 // For example, list ID "7", Numbering "12" and Name "Li" give image\7\12Li.jpg.
                 // The two parts are joined with no separator.
-                string path2 = Directory.GetCurrentDirectory() + @"\image\" + CurrentlySelected.ID.ToString() + @"\" + pm.Numbering.ToString() + pm.Name.ToString() + @".jpg";
+                string path2 = Directory.GetCurrentDirectory() + @"\image\" + CurrentlySelected.ID.ToString() + @"\" + pm.Numbering + pm.Name + @".jpg";
                 if (File.Exists(path2))
                 {
                     BitmapImage bm = new BitmapImage();
                     bm.BeginInit();
                     bm.UriSource = new Uri(path2, UriKind.RelativeOrAbsolute);
+                    // Read whole at EndInit, so the file is not held open and a new photo can
+                    // replace it; read anew, so a replaced photo does not come from WPF's cache.
+                    bm.CacheOption = BitmapCacheOption.OnLoad;
+                    bm.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
                     bm.EndInit();
                     image.Stretch = System.Windows.Media.Stretch.Fill;
                     image.Source = bm;
@@ -566,10 +570,12 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
                     Directory.CreateDirectory(path2);
                 }
                 string path3 = path2 + @"\" + pm.Numbering.ToString() + pm.Name.ToString() + @".jpg";
-                File.Copy(OpenFileDialog.FileName, path3);
+                File.Copy(OpenFileDialog.FileName, path3, true);
                 BitmapImage bm = new BitmapImage();
                 bm.BeginInit();
                 bm.UriSource = new Uri(path3, UriKind.RelativeOrAbsolute);
+                bm.CacheOption = BitmapCacheOption.OnLoad;
+                bm.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
                 bm.EndInit();
                 image.Stretch = System.Windows.Media.Stretch.Fill;
                 // Fill stretches the photo to the image box, whatever its aspect ratio.
