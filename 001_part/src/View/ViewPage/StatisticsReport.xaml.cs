@@ -39,7 +39,7 @@ namespace 数字表决系统.View.ViewPage
         {
             InitializeComponent();
             // Cleared on a separate thread so that opening the page does not wait on file
-            // deletion; an exception thrown by DelectDir on that thread is not caught here.
+            // deletion; an exception thrown by DelectDir on that thread is caught in ClearCache.
             Thread clear = new Thread(ClearCache);
             clear.Start();
         }
@@ -311,7 +311,14 @@ namespace 数字表决系统.View.ViewPage
             string sCacheDir = Directory.GetCurrentDirectory() + "\\temp\\word";
             if (Directory.Exists(sCacheDir))
             {
-                DelectDir(sCacheDir);
+                try
+                {
+                    DelectDir(sCacheDir);
+                }
+                catch (Exception)
+                {
+                    // A file still in use is left for a later clearing.
+                }
             }
         }
 
