@@ -374,6 +374,8 @@ namespace 数字表决系统.View.Windows.ScreenYuLan
                 else
                 {
                     viewmodel.NoArrivedNumber_In = viewmodel.weidaoDT + " " + (App.onlinestatusList.Count - n).ToString();
+                    data.Weidao = App.onlinestatusList.Count - n;
+                    str_ = str_ + viewmodel.NoArrivedNumber_In + "\r\n";
                     viewmodel.NoArrivedNumberIn = (App.onlinestatusList.Count - n).ToString();
                 }
                 data.ScreenStr = str_;
