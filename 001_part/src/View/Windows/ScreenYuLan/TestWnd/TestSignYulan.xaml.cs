@@ -160,6 +160,7 @@ namespace 会议表决系统.View.Windows.ScreenYuLan.TestWnd
                     // In this branch data.Weidao is left unchanged and the absent count is online
                     // devices minus names shown.
                     meetingplayscreenmodel.NoArrivedNumber_In = meetingplayscreenmodel.weidaoDT + " " + (数字表决系统.App.onlinestatusList.Count - i).ToString() + "人";
+                    s += meetingplayscreenmodel.NoArrivedNumber_In + "\r\n";
                 }
                 data.ScreenStr = s;
 
