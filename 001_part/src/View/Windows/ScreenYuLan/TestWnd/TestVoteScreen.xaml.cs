@@ -385,8 +385,10 @@ namespace 数字表决系统.View.Windows.ScreenYuLan
                         }
                         sum = voteData.Shoudongshuru;
                         break;
+                    default:
+                        votescreenViewModel.Tongguolvstring = votescreenViewModel.Tongguolv_End + voteData.Tongguolv.ToString() + " %";
+                        break;
                 }
-                votescreenViewModel.Tongguolvstring = votescreenViewModel.Tongguolv_End + voteData.Tongguolv.ToString() + " %";
                 voteData.ScreenStr += votescreenViewModel.Tongguolvstring + "\r\n";
                 voteData.ScreenStr += votescreenViewModel.Shifoutgstring + "\r\n";
 
