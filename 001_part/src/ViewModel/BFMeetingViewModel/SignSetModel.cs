@@ -85,7 +85,7 @@ namespace 数字表决系统.ViewModel.BFMeetingViewModel
             set
             {
                 numberShouldBe = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("NumberShouldBe_In"));
+                OnPropertyChanged(new PropertyChangedEventArgs("NumberShouldBe"));
             }
         }
 
