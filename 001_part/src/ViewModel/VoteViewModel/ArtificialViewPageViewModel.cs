@@ -361,8 +361,8 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayTitle_In = value;
-                // Raises the change under "IsDisplayTitle", not "IsDisplayTitle_In".
-                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("IsDisplayTitle"));
+                // Raises the change under its full name, "IsDisplayTitle_In".
+                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("IsDisplayTitle_In"));
             }
         }
         /// <summary>
@@ -374,8 +374,8 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 titleString_In = value;
-                // Raises the change under "TitleString", not "TitleString_In".
-                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("TitleString"));
+                // Raises the change under its full name, "TitleString_In".
+                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("TitleString_In"));
             }
         }
         /// <summary>
@@ -387,8 +387,8 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayText_In = value;
-                // Raises the change under "IsDisplayText", not "IsDisplayText_In".
-                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("IsDisplayText"));
+                // Raises the change under its full name, "IsDisplayText_In".
+                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("IsDisplayText_In"));
             }
         }
         /// <summary>
@@ -400,8 +400,8 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 textInstead_In = value;
-                // Raises the change under "TextInstead", not "TextInstead_In".
-                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("TextInstead"));
+                // Raises the change under its full name, "TextInstead_In".
+                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("TextInstead_In"));
             }
         }
         /// <summary>
@@ -413,7 +413,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 displayMode_In = value;
-                // Unlike the other _In setters, this one raises the change under its full name.
+                // Like the other _In setters, this one raises the change under its full name.
                 OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("DisplayMode_In"));
             }
         }
