@@ -585,9 +585,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayTitle_In = value;
-                // Raises the change under "IsDisplayTitle", not under this property's own name. A
-                // listener that filters on names must use "IsDisplayTitle" to see this update.
-                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("IsDisplayTitle"));
+                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("IsDisplayTitle_In"));
             }
         }
         /// <summary>
@@ -599,8 +597,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 titleString_In = value;
-                // Raises the change under "TitleString", not "TitleString_In".
-                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("TitleString"));
+                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("TitleString_In"));
             }
         }
         /// <summary>
@@ -647,8 +644,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 votednumberstring_In = value;
-                // Raises the change under "Votednumberstring", without the _In suffix.
-                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("Votednumberstring"));
+                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("Votednumberstring_In"));
             }
         }
 
@@ -661,8 +657,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayunvotednumber_In = value;
-                // Raises the change under "IsDisplayunvotednumber", without the _In suffix.
-                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("IsDisplayunvotednumber"));
+                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("IsDisplayunvotednumber_In"));
             }
         }
         public string Unvotednumberstring_In
@@ -671,8 +666,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 unvotednumberstring_In = value;
-                // Raises the change under "Unvotednumberstring", without the _In suffix.
-                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("Unvotednumberstring"));
+                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("Unvotednumberstring_In"));
             }
         }
         /// <summary>
@@ -684,8 +678,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplaythecountdown_In = value;
-                // Raises the change under "IsDisplaythecountdown", without the _In suffix.
-                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("IsDisplaythecountdown"));
+                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("IsDisplaythecountdown_In"));
 
             }
         }
@@ -699,7 +692,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayTitle_End = value;
-                // The _End properties raise the change under their full names, unlike several _In
+                // The _End properties raise the change under their full names, like the _In
                 // properties above.
                 OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("IsDisplayTitle_End"));
             }
