@@ -290,7 +290,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayTitle_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayTitle"));
+                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayTitle_In"));
             }
         }
         
@@ -300,7 +300,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 titleString_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("TitleString"));
+                OnPropertyChanged(new PropertyChangedEventArgs("TitleString_In"));
             }
         }
         
@@ -310,7 +310,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayText_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayText"));
+                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayText_In"));
             }
         }
         
@@ -320,7 +320,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 textInstead_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("TextInstead"));
+                OnPropertyChanged(new PropertyChangedEventArgs("TextInstead_In"));
             }
         }
 
@@ -330,7 +330,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayvotednumber_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("Alignment"));
+                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayvotednumber_In"));
             }
         }
         
@@ -340,7 +340,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 votednumberstring_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("Votednumberstring"));
+                OnPropertyChanged(new PropertyChangedEventArgs("Votednumberstring_In"));
             }
         }
 
@@ -350,7 +350,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayunvotednumber_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayunvotednumber"));
+                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayunvotednumber_In"));
             }
         }
         
@@ -360,7 +360,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 unvotednumberstring_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("Unvotednumberstring"));
+                OnPropertyChanged(new PropertyChangedEventArgs("Unvotednumberstring_In"));
             }
         }
         #endregion
