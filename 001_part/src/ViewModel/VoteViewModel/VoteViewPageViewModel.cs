@@ -267,7 +267,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayTitle_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayTitle"));
+                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayTitle_In"));
             }
         }
         
@@ -277,7 +277,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 titleString_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("TitleString"));
+                OnPropertyChanged(new PropertyChangedEventArgs("TitleString_In"));
             }
         }
         
@@ -287,7 +287,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayText_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayText"));
+                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayText_In"));
             }
         }
         
@@ -297,7 +297,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 textInstead_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("TextInstead"));
+                OnPropertyChanged(new PropertyChangedEventArgs("TextInstead_In"));
             }
         }
         
@@ -311,7 +311,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayVoteBegin_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayVoteBegin"));
+                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayVoteBegin_In"));
             }
         }
         
@@ -321,7 +321,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 voteBeginString_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("VoteBeginString"));
+                OnPropertyChanged(new PropertyChangedEventArgs("VoteBeginString_In"));
             }
         }
         
@@ -331,7 +331,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayAgree_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayAgree"));
+                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayAgree_In"));
             }
         }
         
@@ -341,7 +341,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 agreeString_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("AgreeString"));
+                OnPropertyChanged(new PropertyChangedEventArgs("AgreeString_In"));
             }
         }
         
@@ -351,7 +351,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayOppose_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayOppose"));
+                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayOppose_In"));
             }
         }
         
@@ -361,7 +361,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 opposeString_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("OpposeString"));
+                OnPropertyChanged(new PropertyChangedEventArgs("OpposeString_In"));
             }
         }
         
@@ -371,7 +371,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayabstention_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayabstention"));
+                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayabstention_In"));
             }
         }
         
@@ -381,7 +381,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 abstentionstring_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("Abstentionstring"));
+                OnPropertyChanged(new PropertyChangedEventArgs("Abstentionstring_In"));
             }
         }
         
@@ -391,7 +391,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayvotednumber_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("Alignment"));
+                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayvotednumber_In"));
             }
         }
         
@@ -401,7 +401,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 votednumberstring_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("Votednumberstring"));
+                OnPropertyChanged(new PropertyChangedEventArgs("Votednumberstring_In"));
             }
         }
         
@@ -411,7 +411,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayunvotednumber_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayunvotednumber"));
+                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayunvotednumber_In"));
             }
         }
         
@@ -421,7 +421,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 unvotednumberstring_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("Unvotednumberstring"));
+                OnPropertyChanged(new PropertyChangedEventArgs("Unvotednumberstring_In"));
             }
         }
         
@@ -434,7 +434,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplaythecountdown_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplaythecountdown"));
+                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplaythecountdown_In"));
             }
         }
         #endregion
@@ -570,7 +570,7 @@ namespace 数字表决系统.ViewModel.VoteViewModel
             set
             {
                 isDisplayvotednumber_End = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("Alignment_End"));
+                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayvotednumber_End"));
             }
         }
         
