@@ -277,7 +277,7 @@ namespace SQLHelper.DataClass.SignSetModel
             set
             {
                 this.numberShouldBe = value;
-                this.OnPropertyChanged(new PropertyChangedEventArgs("NumberShouldBe_In"));
+                this.OnPropertyChanged(new PropertyChangedEventArgs("NumberShouldBe"));
             }
         }
         /// <summary>
@@ -396,7 +396,7 @@ namespace SQLHelper.DataClass.SignSetModel
             set
             {
                 isDisplaythecountdown_In = value;
-                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplaythecountdown"));
+                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplaythecountdown_In"));
             }
         }
         public bool? IsDisplaylistString
