@@ -36,9 +36,18 @@ namespace SQLHelper.DataClass
                 // When the file is missing, the defaults are written to it, but the static fields
                 // keep their own values. FontColor stays "#ECE8E0" here while the file gets
                 // "#000000", and the next run reads "#000000".
-                using (var stream = fileinfo.OpenWrite())
+                try
                 {
-                    serializer.Serialize(stream, TheColorConfig.Default);
+                    using (var stream = fileinfo.OpenWrite())
+                    {
+                        serializer.Serialize(stream, TheColorConfig.Default);
+                    }
+                }
+                catch (IOException)
+                {
+                }
+                catch (UnauthorizedAccessException)
+                {
                 }
             }
         }
