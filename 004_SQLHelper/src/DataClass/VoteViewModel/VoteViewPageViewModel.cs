@@ -635,7 +635,6 @@ namespace SQLHelper.DataClass.VoteViewModel
             set
             {
                 this.isDisplayVoteBegin_In = value;
-                this.isDisplayVoteBegin_In = false;
                 this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("IsDisplayVoteBegin_In"));
             }
         }
@@ -808,7 +807,6 @@ namespace SQLHelper.DataClass.VoteViewModel
             set
             {
                 this.isDisplayVoteBegin_End = value;
-                this.isDisplayVoteBegin_End = false;
                 this.OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayVoteBegin_End"));
             }
         }
