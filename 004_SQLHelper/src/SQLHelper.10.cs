@@ -159,9 +159,29 @@ namespace SQLHelper
         /// <param name="electiondata">选举数据类</param>
         public void UpdaElectionData(ElectionData electiondata)
         {
-            // The delete matches only electionID and JinchengID, so it removes the rows for every
-            // Xuhao under that pair, not just the one being saved.
-            DeleteElectionData(electiondata.electionID, electiondata.JinchengID);
+            // The delete matches electionID, JinchengID and Xuhao, so it removes only the row
+            // being saved and leaves the other Xuhao rows under that pair in place.
+            try
+            {
+                string sql = "DELETE  FROM ElectionData WHERE electionID = @electionID and JinchengID = @JinchengID and Xuhao = @Xuhao";
+
+                using (SqlCeConnection conn = new SqlCeConnection(databasePath))
+                {
+
+                    conn.Open();
+                    SqlCeCommand cmd = conn.CreateCommand();
+                    cmd.CommandText = sql;
+                    cmd.Parameters.AddWithValue("@electionID", electiondata.electionID ?? string.Empty);
+                    cmd.Parameters.AddWithValue("@JinchengID", electiondata.JinchengID ?? string.Empty);
+                    cmd.Parameters.AddWithValue("@Xuhao", electiondata.Xuhao ?? string.Empty);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            catch (Exception e)
+            {
+
+                throw new Exception(e.ToString());
+            }
             AddEletionData(electiondata);
         }
 
