@@ -456,9 +456,13 @@ namespace SQLHelper
             if (bm == null) return result;
             if (bm.StreamSource == null) return null;
             Stream sm = bm.StreamSource;
+            // A MemoryStream gives its whole contents, even after it has been disposed.
+            MemoryStream ms = sm as MemoryStream;
+            if (ms != null) return ms.ToArray();
+            if (sm.CanSeek) sm.Position = 0;
             BinaryReader br = new BinaryReader(sm);
-            // Reading starts at the stream's current position, not at 0. If the stream was already
-            // read, fewer bytes come back than Length.
+            // Reading starts at 0 when the stream can seek. Otherwise it starts at the current
+            // position, and if the stream was already read, fewer bytes come back than Length.
             byte[] bytes = br.ReadBytes(Convert.ToInt32(sm.Length));
             return bytes;
         }
