@@ -462,7 +462,7 @@ namespace SQLHelper
                 {
                     conn.Open();
                     SqlCeCommand cmd = conn.CreateCommand();
-                    cmd.CommandText = "select * from VoteViewPagefont WHERE Username = @Username";
+                    cmd.CommandText = "DELETE  FROM VoteViewPagefont WHERE Username = @Username";
                     cmd.Parameters.AddWithValue("@Username", ToSqlText(username));
                     cmd.ExecuteNonQuery();
                 }
@@ -481,7 +481,7 @@ namespace SQLHelper
                 {
                     conn.Open();
                     SqlCeCommand cmd = conn.CreateCommand();
-                    cmd.CommandText = "select * from VoteViewPagefont ";
+                    cmd.CommandText = "DELETE  FROM VoteViewPagefont ";
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -679,7 +679,7 @@ namespace SQLHelper
                 {
                     conn.Open();
                     SqlCeCommand cmd = conn.CreateCommand();
-                    cmd.CommandText = "select * from VoteViewPageFonts WHERE Username = @Username";
+                    cmd.CommandText = "DELETE  FROM VoteViewPageFonts WHERE Username = @Username";
                     cmd.Parameters.AddWithValue("@Username", ToSqlText(username));
                     cmd.ExecuteNonQuery();
                 }
@@ -698,7 +698,7 @@ namespace SQLHelper
                 {
                     conn.Open();
                     SqlCeCommand cmd = conn.CreateCommand();
-                    cmd.CommandText = "select * from VoteViewPageFonts";
+                    cmd.CommandText = "DELETE  FROM VoteViewPageFonts";
                     cmd.ExecuteNonQuery();
                 }
             }
