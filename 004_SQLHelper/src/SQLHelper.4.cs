@@ -453,9 +453,9 @@ namespace SQLHelper
             sql += "@BJYanse_End,";
             sql += Getbit(sm.IsDisplaythecountdown_In) + ",";
             sql += Getbit(sm.IsDisplayscore) + ",";
-            // HuichangTuxingbili is written with the float's default ToString, so a value of 100
+            // HuichangTuxingbili is written with the invariant culture's ToString, so a value of 100
             // goes into the statement as 100 and 75.5 as 75.5.
-            sql += sm.HuichangTuxingbili.ToString() + ",";
+            sql += sm.HuichangTuxingbili.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
             // VenuelayoutModel is the last value and closes the VALUES list. Any column added
             // after it must be appended both here and in the column list above.
             sql += Getbit(sm.VenuelayoutModel) + ")";
