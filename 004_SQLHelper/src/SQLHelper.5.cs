@@ -625,9 +625,8 @@ namespace SQLHelper
 
             value += @"@BJYanse_End,";
             value += @"@Zhuxingyanse,";   // 柱形图颜色
-            // The "0" format rounds to a whole number, for example 1.6 becomes "2" and 0.4 becomes
-            // "0". Any fractional part of Tuxingbili is lost on save.
-            value += sm.Tuxingbili.ToString("0") + @",";
+            // The invariant culture keeps the fractional part of Tuxingbili with a dot separator.
+            value += sm.Tuxingbili.ToString("R", System.Globalization.CultureInfo.InvariantCulture) + @",";
             value += this.Getbit(sm.IsDisplayXuanpiao) + @",";
             value += this.Getbit(sm.IsDisplayXuanpiao_End) + @")";
 
@@ -642,10 +641,9 @@ namespace SQLHelper
                     cmd.Parameters.AddWithValue("@SerialNumber", sm.SerialNumber ?? "");
                     cmd.Parameters.AddWithValue("@Appellation", sm.Appellation ?? "");
                     cmd.Parameters.AddWithValue("@Remark", sm.Remark ?? "");
-                    // ArtificialInstead, TitleString_End and TextInstead_End are passed with
-                    // ToString() and have no ?? fallback, so a null value there throws
-                    // NullReferenceException before the insert.
-                    cmd.Parameters.AddWithValue("@ArtificialInstead", sm.ArtificialInstead.ToString());
+                    // ArtificialInstead, TitleString_End and TextInstead_End fall back to an
+                    // empty string when null, like the other text fields.
+                    cmd.Parameters.AddWithValue("@ArtificialInstead", sm.ArtificialInstead ?? "");
                     cmd.Parameters.AddWithValue("@CandidateList_1", sm.CandidateList_1 ?? "");
                     cmd.Parameters.AddWithValue("@CandidateList_2", sm.CandidateList_2 ?? "");
                     cmd.Parameters.AddWithValue("@CandidateList_3", sm.CandidateList_3 ?? "");
@@ -658,8 +656,8 @@ namespace SQLHelper
                     cmd.Parameters.AddWithValue("@CandidateList_10", sm.CandidateList_10 ?? "");
                     cmd.Parameters.AddWithValue("@TitleString_In", sm.TitleString_In ?? "");
                     cmd.Parameters.AddWithValue("@TextInstead_In", sm.TextInstead_In ?? "");
-                    cmd.Parameters.AddWithValue("@TitleString_End", sm.TitleString_End.ToString());
-                    cmd.Parameters.AddWithValue("@TextInstead_End", sm.TextInstead_End.ToString());
+                    cmd.Parameters.AddWithValue("@TitleString_End", sm.TitleString_End ?? "");
+                    cmd.Parameters.AddWithValue("@TextInstead_End", sm.TextInstead_End ?? "");
                     cmd.Parameters.AddWithValue("@UserName", sm.UserName ?? "");
                     cmd.Parameters.AddWithValue("@ID", sm.ID ?? "");
                     cmd.Parameters.AddWithValue("@BJYanse", sm.BJYanse ?? "");
