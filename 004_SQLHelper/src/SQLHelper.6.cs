@@ -509,7 +509,7 @@ namespace SQLHelper
                 {
                     DB.Open();
                     SqlCeCommand cmd = DB.CreateCommand();
-                    string sql = "select * from ElectionViewPagefont WHERE Username = @Username";
+                    string sql = "DELETE  FROM ElectionViewPagefont WHERE Username = @Username";
                     cmd.CommandText = sql;///SQL用法。
                     cmd.Parameters.AddWithValue("@Username", username ?? "");
                     cmd.ExecuteNonQuery();     ///进行数据的基本操作...
@@ -528,7 +528,7 @@ namespace SQLHelper
                 {
                     DB.Open();
                     SqlCeCommand cmd = DB.CreateCommand();
-                    string sql = "select * from ElectionViewPagefont ";
+                    string sql = "DELETE  FROM ElectionViewPagefont ";
                     cmd.CommandText = sql;///SQL用法。
                     cmd.ExecuteNonQuery();     ///进行数据的基本操作...
                 }
@@ -757,7 +757,7 @@ namespace SQLHelper
                 {
                     DB.Open();
                     SqlCeCommand cmd = DB.CreateCommand();
-                    string sql = "select * from ElectionViewPageFonts WHERE Username = @Username";
+                    string sql = "DELETE  FROM ElectionViewPageFonts WHERE Username = @Username";
                     cmd.CommandText = sql;///SQL用法。
                     cmd.Parameters.AddWithValue("@Username", username ?? "");
                     cmd.ExecuteNonQuery();     ///进行数据的基本操作...
@@ -777,7 +777,7 @@ namespace SQLHelper
                 {
                     DB.Open();
                     SqlCeCommand cmd = DB.CreateCommand();
-                    string sql = "select * from ElectionViewPageFonts";
+                    string sql = "DELETE  FROM ElectionViewPageFonts";
                     cmd.CommandText = sql;///SQL用法。
                     cmd.ExecuteNonQuery();     ///进行数据的基本操作...
                 }
