@@ -53,7 +53,7 @@ namespace SQLHelper
                         cmd.CommandText = sqlCmd;
                         cmd.Parameters.AddWithValue("@Bianhao", ToDbValue(vs.Bianhao));
                         cmd.Parameters.AddWithValue("@Mingcheng", ToDbValue(vs.Mingcheng));
-                        cmd.Parameters.AddWithValue("@Beizhu", ToDbValue(vs.Mingcheng));
+                        cmd.Parameters.AddWithValue("@Beizhu", ToDbValue(vs.Beizhu));
                         cmd.Parameters.AddWithValue("@Height", vs.Height);
                         cmd.Parameters.AddWithValue("@Width", vs.Width);
                         cmd.Parameters.AddWithValue("@Background", ToDbValue(vs.Background));
@@ -95,7 +95,7 @@ namespace SQLHelper
                         cmd.CommandText = sqlCmd;
                         cmd.Parameters.AddWithValue("@Bianhao", ToDbValue(vs.Bianhao));
                         cmd.Parameters.AddWithValue("@Mingcheng", ToDbValue(vs.Mingcheng));
-                        cmd.Parameters.AddWithValue("@Beizhu", ToDbValue(vs.Mingcheng));
+                        cmd.Parameters.AddWithValue("@Beizhu", ToDbValue(vs.Beizhu));
                         cmd.Parameters.AddWithValue("@Height", vs.Height);
                         cmd.Parameters.AddWithValue("@Width", vs.Width);
                         cmd.Parameters.AddWithValue("@Background", ToDbValue(vs.Background));
