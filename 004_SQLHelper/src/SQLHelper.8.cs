@@ -571,8 +571,7 @@ namespace SQLHelper
                         sqlCommand.CommandText = cmdStr;
                         sqlCommand.Parameters.AddWithValue("@Bianhao", (object)vs.Bianhao ?? string.Empty);
                         sqlCommand.Parameters.AddWithValue("@Mingcheng", (object)vs.Mingcheng ?? string.Empty);
-                        // In this branch the Beizhu column receives vs.Mingcheng.
-                        sqlCommand.Parameters.AddWithValue("@Beizhu", (object)vs.Mingcheng ?? string.Empty);
+                        sqlCommand.Parameters.AddWithValue("@Beizhu", (object)vs.Beizhu ?? string.Empty);
                         sqlCommand.Parameters.AddWithValue("@Background", (object)vs.Background ?? string.Empty);
                         // The parameter is typed as Image explicitly so a byte array is stored as
                         // binary rather than inferred. A null ImagePath is assigned as-is here,
