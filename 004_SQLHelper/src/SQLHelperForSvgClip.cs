@@ -125,7 +125,7 @@ namespace SQLHelper
                 {
                     connection.Open();
                     System.Data.SqlServerCe.SqlCeCommand command = connection.CreateCommand();
-                    command.CommandText = "select * from ArtificialViewPagefont WHERE Username = @Username";
+                    command.CommandText = "DELETE  FROM ArtificialViewPagefont WHERE Username = @Username";
                     // A null username is bound as an empty string, so it is compared against an
                     // empty Username value.
                     command.Parameters.AddWithValue("@Username", username ?? string.Empty);
@@ -149,7 +149,7 @@ namespace SQLHelper
                 {
                     connection.Open();
                     System.Data.SqlServerCe.SqlCeCommand command = connection.CreateCommand();
-                    command.CommandText = "select * from ArtificialViewPagefont ";
+                    command.CommandText = "DELETE  FROM ArtificialViewPagefont ";
                     command.ExecuteNonQuery();
                 }
             }
@@ -377,7 +377,7 @@ namespace SQLHelper
                 {
                     connection.Open();
                     System.Data.SqlServerCe.SqlCeCommand command = connection.CreateCommand();
-                    command.CommandText = "select * from ArtificialViewPageFonts WHERE Username = @Username";
+                    command.CommandText = "DELETE  FROM ArtificialViewPageFonts WHERE Username = @Username";
                     command.Parameters.AddWithValue("@Username", username ?? string.Empty);
                     command.ExecuteNonQuery();
                 }
@@ -398,7 +398,7 @@ namespace SQLHelper
                 {
                     connection.Open();
                     System.Data.SqlServerCe.SqlCeCommand command = connection.CreateCommand();
-                    command.CommandText = "select * from ArtificialViewPageFonts";
+                    command.CommandText = "DELETE  FROM ArtificialViewPageFonts";
                     command.ExecuteNonQuery();
                 }
             }
