@@ -26,13 +26,15 @@ namespace SQLHelper.UserControlViewModel
         private int fontHeight = 15;
 
         /// <summary>
-        /// family and fcolor are ignored here, so the family stays at "宋体" and the colour at
-        /// "Black". The brush created below is never used.
+        /// family and fcolor are stored like the other arguments. The brush created below is
+        /// never used.
         /// </summary>
         public UserFontViewModel(String family, int fstyle, int fsize, String fcolor, int fheight)
         {
+            this._fontfamily = family;
             this.fontStyle = fstyle;
             this.fontSize = fsize;
+            this.fontColor = fcolor;
             Brush b = new SolidColorBrush(Colors.AntiqueWhite);
 
             this.fontHeight = fheight;
