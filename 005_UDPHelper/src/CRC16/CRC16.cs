@@ -156,13 +156,11 @@ namespace UDPHelper.CRC16
             int i = 0;
             foreach (string b in byteString)
             {
-                // An empty piece ends parsing, so "01 02 " gives two bytes. An empty piece earlier
-                // in the string, as from a double space, would leave the array with unset zero
-                // bytes at the end.
+                // An empty piece is skipped, so "01 02 " gives two bytes, and a double space
+                // between bytes is read as a single one.
                 if (b == "")
                 {
-                    Array.Resize(ref outputByte, byteString.Length - 1);//调整数组大小
-                    break;
+                    continue;
                 }
                 // Each piece is read as hex; a piece that is not hex throws FormatException, and a
                 // value over 255 keeps only its low byte.
@@ -171,6 +169,7 @@ namespace UDPHelper.CRC16
 
             }
 
+            Array.Resize(ref outputByte, i);//调整数组大小
             return outputByte;
         }
 
