@@ -43,7 +43,7 @@ namespace UDPHelper
                 {
                     if (count + 2 > max)
                     {
-                        subname = newname.Substring(0, i + 1);
+                        subname = newname.Substring(0, i);
                         return subname;
                     }
                     else
@@ -136,14 +136,14 @@ namespace UDPHelper
             for (int i = 0; i < byteLength; i++)
             {
                 // Bytes 1–160 decode as single characters. 161–254 start a two-byte GB2312 pair,
-                // and the next byte is consumed with it. 0 and 255 are skipped, which removes
-                // padding.
+                // and the next byte is consumed with it; a lead byte with no byte after it is
+                // skipped. 0 and 255 are skipped, which removes padding.
                 if (bytes[i] > 0 && bytes[i] < 161)
                 {
                     b1[0] = bytes[i];
                     str = str + Encoding.ASCII.GetString(b1);
                 }
-                else if (bytes[i] > 0 && bytes[i] < 255)
+                else if (bytes[i] > 0 && bytes[i] < 255 && i + 1 < byteLength)
                 {
                     Array.Copy(bytes, i, b2, 0, 2);
                     str = str + (Encoding.GetEncoding("gb2312").GetString(b2));
