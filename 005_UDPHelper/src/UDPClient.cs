@@ -301,13 +301,13 @@ namespace UDPHelper
                     }
                     else if (backBytes != null && backBytes.Length > 0)
                     {
-                        // Other socket errors are rethrown on the receive thread, which ends the
-                        // loop.
-                        throw new Exception(ex.Message + "\r\n" + CRC16.CRC16.BytesTostring(backBytes));
+                        // Other socket errors are written to the console and the loop keeps
+                        // receiving.
+                        System.Console.WriteLine(ex.Message + "\r\n" + CRC16.CRC16.BytesTostring(backBytes));
                     }
                     else
                     {
-                        throw new Exception(ex.ToString());
+                        System.Console.WriteLine(ex.ToString());
                     }
                 }
             }
