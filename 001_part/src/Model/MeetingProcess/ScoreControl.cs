@@ -597,9 +597,9 @@ namespace 数字表决系统.Model.MeetingProcess
                     // 12.
                     if (App.Replydl0d._X == 0x34)
                     {
-                        // Max throws on an empty sequence, so this point assumes at least one unit
-                        // is online.
-                        var odsd = App.listOnline.Max(s => s.ID);
+                        // With no terminal online the highest ID counts as 0, which gives the
+                        // shortest wait.
+                        var odsd = App.listOnline.Select(s => s.ID).DefaultIfEmpty().Max();
                         if (odsd < 101)
                         {
                             maxtime = 4;
@@ -641,7 +641,7 @@ namespace 数字表决系统.Model.MeetingProcess
                     {
                         // In this branch, IDs from 200 to 249 and any ID above 250 match no case.
                         // They leave maxtime at whatever value it already held.
-                        var odsd = App.listOnline.Max(s => s.ID);
+                        var odsd = App.listOnline.Select(s => s.ID).DefaultIfEmpty().Max();
                         if (odsd < 101)
                         {
                             maxtime = 2;
@@ -918,7 +918,7 @@ namespace 数字表决系统.Model.MeetingProcess
                         }
                         if (App.Replydl0d._X == 0x34)
                         {
-                            var odsd = App.listOnline.Max(s => s.ID);
+                            var odsd = App.listOnline.Select(s => s.ID).DefaultIfEmpty().Max();
                             if (odsd < 101)
                             {
                                 maxtime = 4;
@@ -958,7 +958,7 @@ namespace 数字表决系统.Model.MeetingProcess
                         }
                         else
                         {
-                            var odsd = App.listOnline.Max(s => s.ID);
+                            var odsd = App.listOnline.Select(s => s.ID).DefaultIfEmpty().Max();
                             if (odsd < 101)
                             {
                                 maxtime = 2;

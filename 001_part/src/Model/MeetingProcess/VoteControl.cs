@@ -539,9 +539,9 @@ namespace 数字表决系统.Model.MeetingProcess
                     //开启定时器
                     if (App.Replydl0d._X  == 0x34)
                     {
-                        // Max throws on an empty sequence, so at least one unit has to be online
-                        // when this branch runs.
-                        int maxid = App.listOnline.Max(s => s.ID);
+                        // With no terminal online the highest ID counts as 0, which gives the
+                        // shortest wait.
+                        int maxid = App.listOnline.Select(s => s.ID).DefaultIfEmpty().Max();
                         if (maxid < 101)
                         {
                             maxtime = 4;
@@ -581,7 +581,7 @@ namespace 数字表决系统.Model.MeetingProcess
                     }
                     else
                     {
-                        int maxid = App.listOnline.Max(s => s.ID);
+                        int maxid = App.listOnline.Select(s => s.ID).DefaultIfEmpty().Max();
                         if (maxid < 101)
                         {
                             maxtime = 2;
@@ -872,7 +872,7 @@ namespace 数字表决系统.Model.MeetingProcess
 
                     if (App.Replydl0d._X  == 0x34)
                     {
-                        int maxid = App.listOnline.Max(s => s.ID);
+                        int maxid = App.listOnline.Select(s => s.ID).DefaultIfEmpty().Max();
                         if (maxid < 101)
                         {
                             maxtime = 4;
@@ -912,7 +912,7 @@ namespace 数字表决系统.Model.MeetingProcess
                     }
                     else
                     {
-                        int maxid = App.listOnline.Max(s => s.ID);
+                        int maxid = App.listOnline.Select(s => s.ID).DefaultIfEmpty().Max();
                         if (maxid < 101)
                         {
                             maxtime = 2;
