@@ -779,10 +779,10 @@ namespace 数字表决系统.Model.MeetingProcess
                     if (wn.IsSure == true)
                     {
 
-                        // A re-run first deletes the stored result for this item and meeting, then
-                        // rebuilds the score data exactly as a first start does.
-                        App.SQL.DeleteScoreData(scoredata.scoreID, scoredata.JinchengID);
-
+                        // A re-run rebuilds the score data exactly as a first start does, and
+                        // deletes the stored result for this item and meeting once the sign-in
+                        // check below has passed.
+                        SQLHelper.DataClass.PollingData.ScoreData olddata = scoredata;
                         scoredata = new SQLHelper.DataClass.PollingData.ScoreData();
                         if (scoreviewmodel.IsRealNameVotes == true)
                         {
@@ -828,6 +828,7 @@ namespace 数字表决系统.Model.MeetingProcess
                                 scoredata.Jisuanfangshi = 2;
                                 break;
                         }
+                        App.SQL.DeleteScoreData(olddata.scoreID, olddata.JinchengID);
                         scoredata.Fenshusezhi = new Dictionary<byte, int>();
                         scoredata.Fenshusezhi.Add((byte)1, 0);
                         scoredata.Fenshusezhi.Add((byte)2, 0);
