@@ -911,10 +911,7 @@ namespace SQLHelper.DataClass.VoteViewModel
             {
                 this.isDisplaythecountdown_In = value;
 
-                // The event name differs from the property name IsDisplaythecountdown_In. A
-                // binding to IsDisplaythecountdown_In does not refresh from this notification,
-                // though Xiugai is still set.
-                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplaythecountdown"));
+                OnPropertyChanged(new PropertyChangedEventArgs("IsDisplaythecountdown_In"));
             }
         }
 
