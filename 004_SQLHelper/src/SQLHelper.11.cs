@@ -647,7 +647,7 @@ namespace SQLHelper
         /// <returns></returns>
         private string IntTostring(float? a)
         {
-            return a == null ? "" : a.ToString();
+            return a == null ? "" : a.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
 
 

@@ -107,10 +107,10 @@ namespace SQLHelper
             // Zancheng, Tuxingbili and HuichangTuxingbili are written into the SQL as their
             // ToString text rather than as parameters.
             sql = sql + sm.Zancheng.ToString() + ",";
-            sql = sql + sm.Tuxingbili.ToString() + ",";
+            sql = sql + sm.Tuxingbili.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
             // The closing parenthesis here ends the VALUES list. Its last three entries line up
             // with [IsDisplayVeto], [VetoStr] and [HuichangTuxingbili].
-            sql = sql + "@Butongguostring," + Getbit(sm.VenuelayoutModel) + "," + Getbit(sm.IsDisplayVeto) + ",@VetoStr," + sm.HuichangTuxingbili.ToString() + ")";
+            sql = sql + "@Butongguostring," + Getbit(sm.VenuelayoutModel) + "," + Getbit(sm.IsDisplayVeto) + ",@VetoStr," + sm.HuichangTuxingbili.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")";
             
             try
             {

@@ -118,7 +118,7 @@ namespace SQLHelper
                 + Getbit(sm.IsDisplayText_End) + ","
                 + "@TextInstead_End,"
                 + sm.Shoudong.ToString() + ","
-                + sm.Tuxingbili.ToString("0") + "," + sm.HuichangTuxingbili.ToString() + ","
+                + sm.Tuxingbili.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + sm.HuichangTuxingbili.ToString(System.Globalization.CultureInfo.InvariantCulture) + ","
                 + Getbit(sm.VenuelayoutModel) + ")";
 
             // These properties are converted with ToString and have no null fallback, so each must

@@ -692,7 +692,7 @@ namespace SQLHelper
                 "@Butongguo,";
             sitename +=
             Getbit(sm.IsDisplayText_In) + ",@TextInstead_In,"
-            +Getbit(sm.IsDisplayText_End)+",@TextInstead_End,"+Getbit(sm.VenuelayoutModel)+","+sm.HuichangTuxingbili.ToString()+")";
+            +Getbit(sm.IsDisplayText_End)+",@TextInstead_End,"+Getbit(sm.VenuelayoutModel)+","+sm.HuichangTuxingbili.ToString(System.Globalization.CultureInfo.InvariantCulture)+")";
             using (SqlCeConnection conn = new SqlCeConnection(databasePath))
             {
                 conn.Open();
