@@ -161,6 +161,7 @@ namespace SQLHelper.Tests
         public void VenueLayout_LayoutsAndPlacedUnits()
         {
             Sql.AddVenueLayout(new VenueLayout { Bianhao = "1", Mingcheng = "hall", Beizhu = "b", Height = 600, Width = 800, Background = "White", Username = "admin", ID = "H" }, true);
+            Assert.Equal("b", Sql.GetVenueLayoutID("H").Beizhu);
             Sql.UpdateVenueLayout(new VenueLayout { ID = "H", Beizhu = "note" });
             VenueLayout h = Sql.GetVenueLayoutID("H");
             Assert.Equal(new object[] { "hall", "note", 600, 800, "admin" }, new object[] { h.Mingcheng, h.Beizhu, h.Height, h.Width, h.Username });

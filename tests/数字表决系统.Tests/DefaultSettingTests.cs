@@ -92,6 +92,7 @@ namespace 数字表决系统.Tests
             var fonts = Fonts(19);
             DefaultSetting.Instance.UseDefaultVoteViewModel(page, fonts);
             Assert.Equal("赞成", page.AgreeString_In);
+            Assert.True(page.IsDisplayVoteBegin_End);
 
             page.TitleString_End = "表决结果";
             fonts[(int)EnumVote.Font_In_TitleString]._FontSize = 33;
