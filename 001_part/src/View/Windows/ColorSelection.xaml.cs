@@ -88,7 +88,7 @@ namespace 数字表决系统.View.Windows
                     {
                         try
                         {
-                            FileStream oimage = new FileStream((string)sender, FileMode.Open);
+                            FileStream oimage = new FileStream((string)sender, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                             imagebytes = new byte[oimage.Length];
                             BinaryReader br = new BinaryReader(oimage);
                             imagebytes = br.ReadBytes(Convert.ToInt32(oimage.Length));

@@ -144,7 +144,7 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
                     break;
                 case 1:
 
-                    FileStream fs = new FileStream((string)sender, System.IO.FileMode.Open);
+                    FileStream fs = new FileStream((string)sender, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
 
                     BitmapImage bitmap = new BitmapImage();
                     bitmap.BeginInit();
@@ -287,7 +287,7 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
                     vs.ImagePath = loadvicescreen.ImagePath;
                 else
                 {
-                    FileStream fs = new FileStream(vsm.ImagePath, System.IO.FileMode.Open);
+                    FileStream fs = new FileStream(vsm.ImagePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
                     byte[] data = new byte[fs.Length];
                     BinaryReader r = new BinaryReader(fs);
                     data = r.ReadBytes(Convert.ToInt32(fs.Length));
@@ -619,7 +619,7 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
                                 vs.ImagePath = loadvicescreen.ImagePath;
                             else
                             {
-                                FileStream fs = new FileStream(vsm.ImagePath, System.IO.FileMode.Open);
+                                FileStream fs = new FileStream(vsm.ImagePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
                                 byte[] data = new byte[fs.Length];
                                 BinaryReader r = new BinaryReader(fs);
                                 data = r.ReadBytes(Convert.ToInt32(fs.Length));
@@ -697,7 +697,7 @@ namespace 数字表决系统.View.ViewPage.PreparationForTheMeeting
                             vs.ImagePath = loadvicescreen.ImagePath;
                         else
                         {
-                            FileStream fs = new FileStream(vsm.ImagePath, System.IO.FileMode.Open);
+                            FileStream fs = new FileStream(vsm.ImagePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
                             byte[] data = new byte[fs.Length];
                             BinaryReader r = new BinaryReader(fs);
                             data = r.ReadBytes(Convert.ToInt32(fs.Length));
