@@ -6,7 +6,7 @@ using System.Windows.Media;
 
 namespace 数字表决系统.Controls.UserControls.UserClass
 {
-    public class StringToBrush0820 : IValueConverter
+    public class StringToBrush : IValueConverter
     {
 
         object IValueConverter.Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
