@@ -122,6 +122,7 @@ namespace 数字表决系统.Tests
             DefaultSetting.Instance.UseDefaultScoreViewModel(again, againFonts);
             Assert.Equal("评分项目", again.TitleString_In);
             Assert.Equal(61, againFonts[(int)EnumScore.Font_In_Thecountdown]._FontSize);
+            Assert.True(again.IsDisplayScores);
         }
 
         [Fact]

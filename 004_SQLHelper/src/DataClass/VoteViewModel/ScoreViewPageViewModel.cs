@@ -784,11 +784,7 @@ namespace SQLHelper.DataClass.VoteViewModel
 
              
 
-                // The incoming value is overwritten on the next line. The getter therefore returns
-                // false whatever is assigned, and the change event still fires and still marks the
-                // scheme dirty.
                 this.isDisplayScores = value;
-                this.isDisplayScores = false;
 
 
                 OnPropertyChanged(new PropertyChangedEventArgs("IsDisplayScores"));
@@ -1026,8 +1022,6 @@ namespace SQLHelper.DataClass.VoteViewModel
             TitleString_End = "";
             IsDisplayText_End = true;
             TextInstead_End = Application.Current.FindResource("DefaultSettingpingfenjieshu").ToString();
-            // The IsDisplayScores setter always stores false, so this assignment leaves the flag
-            // false even though it asks for true.
             IsDisplayScores = true;
             ScoresString = Application.Current.FindResource("DefaultSettingpingfenjieguo").ToString();
             IsDisplayGrossScore = true;
