@@ -48,8 +48,9 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
                         TableCell tc = new TableCell();
                         tc.Append(new Paragraph(new Run(new Text(data[i, j]))));
 
-                        // Assume you want columns that are automatically sized.
-                        tc.Append(new TableCellProperties(new TableCellWidth() { Type = TableWidthUnitValues.Auto }));
+                        // Assume you want columns that are automatically sized. The cell
+                        // properties go first in the cell, as the schema expects.
+                        tc.PrependChild(new TableCellProperties(new TableCellWidth() { Type = TableWidthUnitValues.Auto }));
 
                         tr.Append(tc);
                     }
@@ -273,8 +274,8 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
 
         /// <summary>
         /// This changes only the first run in the document. First throws InvalidOperationException
-        /// when the document has no runs. The new properties are placed first in the run, as the
-        /// schema expects.
+        /// when the document has no runs. A run that already has properties gets the font in them;
+        /// otherwise the new properties are placed first in the run, as the schema expects.
         /// </summary>
         public static void SetRunFont(string fileName)
         {
@@ -286,7 +287,10 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
                         Ascii = "Arial"
                     });
                 Run run = wdDoc.MainDocumentPart.Document.Descendants<Run>().First();
-                run.PrependChild<RunProperties>(rPr);
+                if (run.RunProperties != null)
+                    run.RunProperties.RunFonts = new RunFonts { Ascii = "Arial" };
+                else
+                    run.PrependChild<RunProperties>(rPr);
                 wdDoc.MainDocumentPart.Document.Save();
             }
 
@@ -351,9 +355,10 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
                             }
                             tc.Append(new Paragraph(new Run(new Text(data[i, j, k]))));
 
-                            // This adds a second, empty TableCellProperties after the paragraph in
-                            // each cell.
-                            tc.Append(new TableCellProperties());
+                            // Rows after the third get empty cell properties, placed first in the
+                            // cell as the schema expects; the first three rows already have theirs.
+                            if (tc.TableCellProperties == null)
+                                tc.PrependChild(new TableCellProperties());
                             tr.Append(tc);
                         }
                     }
@@ -419,7 +424,8 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
                         }
                         tc.Append(new Paragraph(new Run(new Text(data[i, j, k]))));
 
-                        tc.Append(new TableCellProperties());
+                        if (tc.TableCellProperties == null)
+                            tc.PrependChild(new TableCellProperties());
                         tr.Append(tc);
                     }
                 }
@@ -1171,12 +1177,12 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
                     max = maxstring;
                 }
                 int end = 0;
-                string rstring = "";
+                List<string> rstring = new List<string>();
                 bool isfist = false;
 
                 // This walks the sorted counts from highest to lowest and prints candidates until
                 // XuanjuModel of them have been written. When two candidates share a count, that
-                // value appears twice in the array, so the same scan repeats. The IndexOf check on
+                // value appears twice in the array, so the same scan repeats. The check on
                 // rstring stops a name that was already printed from being printed again.
                 for (int i = 4; i >= 0; i--)
                 {
@@ -1188,11 +1194,10 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
                     {
                         if (keyvalue.Value == array[i])
                         {
-                            // rstring only serves as a set of printed names. The test is a
-                            // substring search, not a whole-name match.
-                            if (rstring.IndexOf(electiondata.Houxuanmingcheng[Int32.Parse(keyvalue.Key) - 1]) == -1)
+                            // rstring only serves as a set of printed names, matched whole.
+                            if (!rstring.Contains(electiondata.Houxuanmingcheng[Int32.Parse(keyvalue.Key) - 1]))
                             {
-                                rstring += electiondata.Houxuanmingcheng[Int32.Parse(keyvalue.Key) - 1];
+                                rstring.Add(electiondata.Houxuanmingcheng[Int32.Parse(keyvalue.Key) - 1]);
                                 string tstring = "";
                                 if (!isfist)
                                 {
