@@ -288,7 +288,7 @@ namespace 数字表决系统.Model.StatisticsReportControls.OpenXMLHelper
                     });
                 Run run = wdDoc.MainDocumentPart.Document.Descendants<Run>().First();
                 if (run.RunProperties != null)
-                    run.RunProperties.RunFonts = new RunFonts { Ascii = "Arial" };
+                    run.RunProperties.RunFonts = (RunFonts)rPr.RunFonts.CloneNode(true);
                 else
                     run.PrependChild<RunProperties>(rPr);
                 wdDoc.MainDocumentPart.Document.Save();
